@@ -1,0 +1,9 @@
+namespace Brivalin
+{
+    /// <summary>
+    /// Internal and empty. It has no members.
+    /// </summary>
+    class Okno
+    {
+    }
+}
