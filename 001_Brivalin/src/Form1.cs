@@ -2018,7 +2018,7 @@ namespace Brivalin
                     splitContainer1.Panel2.Invalidate(r);
                 }
 
-                Cursor.Position = splitContainer1.Panel2.PointToScreen(new Point(x, y));
+                Cursor.Position = splitContainer1.Panel2.PointToScreen(new Point(x - bazaX, y - bazaY));
                 Cursor.Hide();
                 hideCnt++;
                 Point clip00 = splitContainer1.Panel2.PointToScreen(new Point(0, 0));
@@ -2352,15 +2352,8 @@ namespace Brivalin
             if (projekt.IfNazwa())
             {
                 String fname = projekt.nazwaPliku;
-                // The compiled file name is the project name up to and including its first dot,
-                // plus "epr". "proj.str" gives "proj.epr", and a name without a dot gets ".epr"
-                // appended.
-                int j = fname.IndexOf('.');
-                if (j >= 0)
-                {
-                    name = fname.Substring(0, j+1) + "epr";
-                }
-                else name = fname + ".epr";
+                // The compiled file name is the project file's name with the extension ".epr".
+                name = Path.ChangeExtension(fname, ".epr");
 
                 try
                 {
@@ -2393,12 +2386,7 @@ namespace Brivalin
 
 
                 String fname = openFileDialog1.FileName;
-                int j = fname.IndexOf('.');
-                if (j >= 0)
-                {
-                    name = fname.Substring(0, j+1) + "epr";
-                }
-                else name = fname + ".epr";
+                name = Path.ChangeExtension(fname, ".epr");
                 try
                 {
                     Stream s = File.Open(name, FileMode.Open);
@@ -2909,7 +2897,7 @@ namespace Brivalin
                     splitContainer1.Panel2.Invalidate(r);
                 }
 
-                Cursor.Position = splitContainer1.Panel2.PointToScreen(new Point(x, y));
+                Cursor.Position = splitContainer1.Panel2.PointToScreen(new Point(x - bazaX, y - bazaY));
                 Cursor.Hide();
                 hideCnt++;
                 Point clip00 = splitContainer1.Panel2.PointToScreen(new Point(0, 0));
@@ -3038,7 +3026,7 @@ namespace Brivalin
                         if (find_last_obj < 
                             (pkt.Count + b.Count))
                         {
-                            for (int ib = 0; ib < b.Count; ++ib)
+                            for (int ib = Math.Max(0, find_last_obj - pkt.Count); ib < b.Count; ++ib)
                             {
                                 Tav_BlokDef bl = (Tav_BlokDef)b[ib];
                                 if (bl.znajdz(text2find, in_ads, true))
@@ -3050,7 +3038,7 @@ namespace Brivalin
                                     this.ustawPunktWidoczny(new Point(bl.getRectangle(1).X,
                                                                   bl.getRectangle(1).Y));
                                     splitContainer1.Panel2.Invalidate();
-                                    find_last_obj = obj + ib + 1;
+                                    find_last_obj = pkt.Count + ib + 1;
                                     find_last_str = ist;
                                     find_last_prog = ip;
                                     return;
@@ -3058,7 +3046,7 @@ namespace Brivalin
                             }
                         }
 
-                        for (int ia = 0; ia < adn.Count; ++ia)
+                        for (int ia = Math.Max(0, find_last_obj - pkt.Count - b.Count); ia < adn.Count; ++ia)
                         {
                             Tav_AdnotacjaClass aa = (Tav_AdnotacjaClass)adn[ia];
                             if (aa.znajdz(text2find, in_ads, true))
@@ -3070,7 +3058,7 @@ namespace Brivalin
                                 this.ustawPunktWidoczny(new Point(aa.getRectangle(1).X,
                                                               aa.getRectangle(1).Y));
                                 splitContainer1.Panel2.Invalidate();
-                                find_last_obj = obj + b.Count + ia + 1;
+                                find_last_obj = pkt.Count + b.Count + ia + 1;
                                 find_last_str = ist;
                                 find_last_prog = ip;
                                 return;
@@ -3079,6 +3067,7 @@ namespace Brivalin
                     }
                     find_last_obj = 0 ;
                 }
+                find_last_str = 0;
             }
             // When nothing more is found, the position is reset, so the next search starts from
             // the beginning again.

@@ -642,6 +642,7 @@ namespace Brivalin {
                                    wynik[idx] = oReader.ReadByte();
                                    idx++;
                                }
+                               oReader.Close();
                            }
                            catch
                            {
@@ -668,10 +669,7 @@ namespace Brivalin {
                        raport.Add(rmanager.GetString("StringIleZmiennychAnalogowych") + m_nLastTypAdr[5]);
                        raport.Add(rmanager.GetString("StringIleZmiennychBitowych") + m_nLastTypAdr[2]);
 
-                       // The output names are cut at the first dot anywhere in the path. A name
-                       // with no dot makes Substring throw.
-                       int kropka = projekt1.nazwaPliku.IndexOf('.');
-                       string fileR = projekt1.nazwaPliku.Substring(0, kropka);
+                       string fileR = Path.ChangeExtension(projekt1.nazwaPliku, null);
                        fileR += ".rap";
 
                        if (System.IO.File.Exists(fileR)) System.IO.File.Delete(fileR);
@@ -688,7 +686,7 @@ namespace Brivalin {
                        ZapiszAdresy();
 
                        //  Zapis pliku
-                       string file3 = projekt1.nazwaPliku.Substring(0, kropka);
+                       string file3 = Path.ChangeExtension(projekt1.nazwaPliku, null);
                        file3 += ".epr";
 
                        Stream dashboardFile = File.Open(file3, FileMode.Create);
@@ -920,9 +918,7 @@ namespace Brivalin {
 
             //  Zapis pliku adresów
             string file2;
-            int kropka = projekt1.nazwaPliku.IndexOf('.');
-            
-            file2 = projekt1.nazwaPliku.Substring(0, kropka);
+            file2 = Path.ChangeExtension(projekt1.nazwaPliku, null);
 
             file2 += ".adr";
 
