@@ -2650,8 +2650,8 @@ namespace DaldaVo {
                 oddzielneStrony = print.checkBoxOsobneStrony.Checked;
                 naglowekProjektu = print.checkBoxProjekt.Checked;
                 printStrona = 0;
-                printDialog1.ShowDialog();
-                printDocument1.Print();
+                if( printDialog1.ShowDialog() == DialogResult.OK )
+                    printDocument1.Print();
             }
         }
 

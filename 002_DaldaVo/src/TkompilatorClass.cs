@@ -242,17 +242,18 @@ namespace DaldaVo
                 }
 
                 //teraz wypelnij dane za blokiem konfiguracyjnym
+                for (int nr = 0; nr < m_ileObrazow; nr++)
                 foreach (TobrazPage p in projekt.obrazy)
                 {
+                    if (p.DajNrObrazu() != nr) continue;
                     //zapis wartosci adresu obrazu
                     m_adresyObrazow[p.DajNrObrazu()] = (ushort)baza;
 
                     //tworzy nowy obraz
                     obrazy[p.DajNrObrazu()] = new Xobraz();
 
-                    // Each screen's size is added right after its start offset is recorded, so
-                    // offsets follow the order of projekt.obrazy; zapiszPlik writes screens by
-                    // number, so the two orders must agree for the offsets to be right.
+                    // Each screen's size is added right after its start offset is recorded, in
+                    // screen-number order, the order in which zapiszPlik writes the screens.
                     baza += obrazy[p.DajNrObrazu()].run(p, projekt, baza);
                 }
 

@@ -569,13 +569,8 @@ namespace DaldaVo
 		/// zwraca nazwę wyjściowego pliku *.fet -> *.obr
 		public string GetOutputFileName()
 		{
-            string[] name = null;
 			string tmpName = this.m_fileName;
-            // The name is cut at its first dot, so a dot anywhere in the path shortens the result;
-            // for example, "C:\\a.b\\x.fet" gives "C:\\a.obr".
-            name = tmpName.Split( new char[] { '.'} );
-
-            return name[0] +".obr";
+            return System.IO.Path.ChangeExtension(tmpName, ".obr");
 			
 			
 		}

@@ -283,6 +283,7 @@ namespace DaldaVo
 			this.sterownik.nazwaSterownika = r.ReadString();
 			tabPage2.Text = sterownik.nazwaSterownika;
 			this.sterownik.nrSterownika = r.ReadInt32();
+			this.tabPage2.Tag = 1000 + this.sterownik.nrSterownika;
 			
 			this.zdalny = r.ReadBoolean();
 			this.protokol= r.ReadInt32();
