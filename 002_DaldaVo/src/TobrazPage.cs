@@ -228,6 +228,7 @@ namespace DaldaVo
 		public void ustawNrObrazu(int nro)
 		{
 			nrObrazu = nro;
+			this.tabPage1.Tag = nrObrazu;
 		}
 		  	
 		public void SetProjekt(Tprojekt p)
@@ -1102,6 +1103,7 @@ namespace DaldaVo
 					DataFormats.Format dravizaFormat = DataFormats.GetFormat("daldaVoobj");
 					DataObject dataObj = new DataObject(dravizaFormat.Name, d as object);
 					Clipboard.SetDataObject(dataObj as object);
+					this.richTextBox1.SelectionStart = this.GetIndexFromXY(o.x, y);
 					this.richTextBox1.SelectionLength = o.rozmiar;
 					this.richTextBox1.SelectionProtected = false;
 					this.richTextBox1.SelectedText = "";
