@@ -315,6 +315,8 @@ namespace DaldaVo
 	[Serializable()]
 	public class TobjType
 	{
+		//kody Tobj.kod pod nazwami klas obiektów; wartości są te z OBJ_KOD
+		public enum ObjType { Twysw = (int)OBJ_KOD.WYSW_KOD, Tlista = (int)OBJ_KOD.LISTA_KOD, Tmenu = (int)OBJ_KOD.MENU_KOD, Tznak = (int)OBJ_KOD.ZNAK_KOD }
 		//zawartosc komorki na linii obrazu
 		Tobj obj;
 
