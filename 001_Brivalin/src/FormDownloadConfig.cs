@@ -370,7 +370,7 @@ namespace Brivalin
 			this.MinimizeBox = false;
 			this.Name = "FormDownloadConfig";
 			this.ShowInTaskbar = false;
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Ładowanie programu do sterownika";
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDownTimeOut)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDownNrSter)).EndInit();

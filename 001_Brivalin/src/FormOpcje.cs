@@ -478,7 +478,7 @@ namespace Brivalin
 			this.MinimizeBox = false;
 			this.Name = "FormOpcje";
 			this.ShowInTaskbar = false;
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Opcje";
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDownCykl1)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDownCykl2)).EndInit();
