@@ -183,114 +183,19 @@ namespace DaldaVo
 			}
 		}
 
-		/// <summary>
-		/// Opens FormFunkcja on the function fun and returns a new function built from the
-		/// choice, or null when cancelled or when the chosen function lacks its argument.
-		/// </summary>
-		private Tfunkcja edytujFunkcje(Tfunkcja fun)
-		{
-			FormFunkcja form = new FormFunkcja();
-
-			foreach (TobrazPage o in projekt.obrazy)
-			{
-				form.comboBoxObr.Items.Add(o);
-			}
-			foreach (TsterownikPage st in projekt.sterowniki)
-			{
-				foreach (Tpunkt p in st.punkty)
-				{
-					form.comboBoxPkt.Items.Add(p);
-				}
-			}
-			form.comboBoxFun.SelectedIndex = fun.funkcja;
-			form.updateFunkcja();
-			form.selectArgument(fun.argument);
-			if (form.ShowDialog() != DialogResult.OK)
-			{
-				return null;
-			}
-
-			Tfunkcja f = new Tfunkcja();
-			f.SetProjekt(projekt);
-			f.funkcja = form.comboBoxFun.SelectedIndex;
-			if (f.funkcja < 0)
-			{
-				MessageBox.Show("Nie wybrano rodzaju funkcji", "Nie można dodać funkcji");
-				return null;
-			}
-			// Code 1 takes a screen number, codes from 2 on a point ID, code 0 no argument.
-			if (f.funkcja == 1)
-			{
-				TobrazPage o = (TobrazPage)form.comboBoxObr.SelectedItem;
-				if (o == null)
-				{
-					MessageBox.Show("Nie wybrano argumentu funkcji", "Nie można dodać funkcji");
-					return null;
-				}
-				f.argument = o.DajNrObrazu();
-			}
-			else if (f.funkcja > 1)
-			{
-				Tpunkt p = (Tpunkt)form.comboBoxPkt.SelectedItem;
-				if (p == null)
-				{
-					MessageBox.Show("Nie wybrano argumentu funkcji", "Nie można dodać funkcji");
-					return null;
-				}
-				f.argument = p.ID;
-			}
-			return f;
-		}
-
 		private void buttonDodaj_Click(object sender, System.EventArgs e)
 		{
-			Tfunkcja f = edytujFunkcje(new Tfunkcja());
-			if (f != null)
-			{
-				listBoxLista.Items.Add(f);
-			}
+			FormKlawisz.dodajFunkcje(listBoxLista, projekt);
 		}
 
 		private void buttonZmien_Click(object sender, System.EventArgs e)
 		{
-			int index = listBoxLista.SelectedIndex;
-			if (index < 0)
-			{
-				return;
-			}
-
-			// The edited function replaces the old one, so a cancelled dialog leaves the old one
-			// untouched.
-			Tfunkcja f = edytujFunkcje((Tfunkcja)listBoxLista.Items[index]);
-			if (f != null)
-			{
-				listBoxLista.Items.RemoveAt(index);
-				listBoxLista.Items.Insert(index, f);
-				listBoxLista.SelectedIndex = index;
-			}
+			FormKlawisz.zmienFunkcje(listBoxLista, projekt);
 		}
 
 		private void buttonUsun_Click(object sender, System.EventArgs e)
 		{
-			int index = listBoxLista.SelectedIndex;
-			if (index < 0)
-			{
-				return;
-			}
-
-			DialogResult res = MessageBox.Show("Usunąć zaznaczoną funkcję", "Usuwanie funkcji", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-			if (res == DialogResult.Yes)
-			{
-				listBoxLista.Items.RemoveAt(index);
-				if (listBoxLista.Items.Count <= index)
-				{
-					index--;
-				}
-				if (index >= 0)
-				{
-					listBoxLista.SelectedIndex = index;
-				}
-			}
+			FormKlawisz.usunFunkcje(listBoxLista);
 		}
 
 		private void buttonOK_Click(object sender, System.EventArgs e)

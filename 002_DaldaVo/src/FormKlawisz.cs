@@ -160,11 +160,26 @@ namespace DaldaVo
 			}
 		}
 
+		private void buttonDodaj_Click(object sender, System.EventArgs e)
+		{
+			dodajFunkcje(listBoxLista, projekt);
+		}
+
+		private void buttonZmien_Click(object sender, System.EventArgs e)
+		{
+			zmienFunkcje(listBoxLista, projekt);
+		}
+
+		private void buttonUsun_Click(object sender, System.EventArgs e)
+		{
+			usunFunkcje(listBoxLista);
+		}
+
 		/// <summary>
 		/// Opens FormFunkcja on the function fun and returns a new function built from the
 		/// choice, or null when cancelled or when the chosen function lacks its argument.
 		/// </summary>
-		private Tfunkcja edytujFunkcje(Tfunkcja fun)
+		private static Tfunkcja edytujFunkcje(Tfunkcja fun, Tprojekt projekt)
 		{
 			FormFunkcja form = new FormFunkcja();
 
@@ -219,16 +234,19 @@ namespace DaldaVo
 			return f;
 		}
 
-		private void buttonDodaj_Click(object sender, System.EventArgs e)
+		/// <summary>
+		/// Dodaj, Zmień and Usuń of a list of functions, shared with FormDrzwi2.
+		/// </summary>
+		internal static void dodajFunkcje(ListBox listBoxLista, Tprojekt projekt)
 		{
-			Tfunkcja f = edytujFunkcje(new Tfunkcja());
+			Tfunkcja f = edytujFunkcje(new Tfunkcja(), projekt);
 			if (f != null)
 			{
 				listBoxLista.Items.Add(f);
 			}
 		}
 
-		private void buttonZmien_Click(object sender, System.EventArgs e)
+		internal static void zmienFunkcje(ListBox listBoxLista, Tprojekt projekt)
 		{
 			int index = listBoxLista.SelectedIndex;
 			if (index < 0)
@@ -238,7 +256,7 @@ namespace DaldaVo
 
 			// The edited function replaces the old one, so a cancelled dialog leaves the old one
 			// untouched.
-			Tfunkcja f = edytujFunkcje((Tfunkcja)listBoxLista.Items[index]);
+			Tfunkcja f = edytujFunkcje((Tfunkcja)listBoxLista.Items[index], projekt);
 			if (f != null)
 			{
 				listBoxLista.Items.RemoveAt(index);
@@ -247,7 +265,7 @@ namespace DaldaVo
 			}
 		}
 
-		private void buttonUsun_Click(object sender, System.EventArgs e)
+		internal static void usunFunkcje(ListBox listBoxLista)
 		{
 			int index = listBoxLista.SelectedIndex;
 			if (index < 0)
