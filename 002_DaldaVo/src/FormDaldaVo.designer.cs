@@ -1647,6 +1647,7 @@ namespace DaldaVo {
             TobrazPage obrazPage = new TobrazPage( wolny, this );
             obrazPage.SetProjekt( _projekt );
             obrazPage.UpdateButtons( _projekt.typProjektu );
+            obrazPage.ZapiszStanCofnij();
             _projekt.obrazy.Add( obrazPage );
             UpdateTabControl();
             tabControl1.SelectedTab = obrazPage.tabPage1;
@@ -1966,7 +1967,7 @@ namespace DaldaVo {
                 foreach( TobrazPage x in _projekt.obrazy ) {
                     if( index == x.DajNrObrazu()) {
                         tabControl1.TabPages.Remove( x.tabPage1 );
-                        treeView1.Nodes.Remove( node );
+                        node.Remove();
                         _projekt.obrazy.Remove( x );
                         break;
                     }
@@ -2063,7 +2064,7 @@ namespace DaldaVo {
                         }
 
                         tabControl1.TabPages.Remove( x.tabPage2 );
-                        treeView1.Nodes.Remove( node );
+                        node.Remove();
                         _projekt.sterowniki.Remove( x );
                         break;
                     }
@@ -2220,6 +2221,7 @@ namespace DaldaVo {
                 MessageBox.Show( "Brak klucza. Praca w trybie DEMO");
                 return;
             }
+            getSemiZnaki();
             TkompilatorClass kompilator = new TkompilatorClass();
             kompilator.run( _projekt );
             labelRaport.Text = _projekt.raport;

@@ -218,6 +218,9 @@ namespace DaldaVo
 		    {
 			    klawisze[i] = new Tklawisz(i);
 		    }
+			// From here on edits are recorded for undo; czytaj turns this off while it loads.
+			blokujZmiany = false;
+			rejestrujZmiany = true;
 		}
 
 		public int DajNrObrazu()
