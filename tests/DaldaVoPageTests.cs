@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DaldaVo;
@@ -227,6 +228,17 @@ public class DaldaVoPageTests : DaldaVoFixture
 		byte[] z = new byte[64];
 		Projekt.CopyZnaki(ref z);
 		Assert.Equal(new byte[] { 0x04, 0, 0, 0, 0x10, 0, 0, 0 }, z.Skip(16).Take(8));
+	}
+
+	[Fact]
+	public void A_glyph_edited_on_its_tab_goes_into_the_compiled_image()
+	{
+		DodajObraz().checkBoxStartowy.Checked = true;
+		Projekt.m_fileName = Plik("g.fet");
+		Tabs.SelectedTab = Ui.Get<TabPage>(f, "tabPage5");
+		Kropka(Ui.Get<ObrazCtrl.ObrazControl1>(f, "obrazControl11"), 7, 4);
+		Kompiluj();
+		Assert.Equal(0x01, File.ReadAllBytes(Plik("g.obr"))[10 + 7]);
 	}
 
 	/// <summary>Clicks the dot of row r, column c of a glyph editor.</summary>

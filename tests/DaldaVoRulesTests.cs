@@ -106,7 +106,7 @@ public class DaldaVoRulesTests : DaldaVoFixture
 		s.checkBoxStartowy.Checked = true;
 		Kursor(s, 1, 6);
 		DodajWysw(0, 3);
-		Projekt.SetZnak(0, znak, 0, 8);
+		Ui.Get<ObrazCtrl.ObrazControl1>(f, "obrazControl11").SetZnak(znak, 0, 8);
 		Projekt.m_fileName = Plik("c.fet");
 		Kompiluj();
 		byte[] b = File.ReadAllBytes(Plik("c.obr")).Skip(10).ToArray();

@@ -236,6 +236,7 @@ public abstract class DaldaVoFixture : IDisposable
 	/// <summary>Runs what Narzędzia > Kompilacja runs once the key check has passed.</summary>
 	protected void Kompiluj()
 	{
+		Ui.Call(f, "getSemiZnaki");
 		new TkompilatorClass().run(Projekt);
 		Ui.Get<RichTextBox>(f, "labelRaport").Text = Projekt.raport;
 		Tabs.SelectedTab = Ui.Get<TabPage>(f, "tabPage6");
