@@ -1433,7 +1433,7 @@ namespace Brivalin
                         MessageBoxIcon.Warning) == DialogResult.Yes)
                          {
                              projekt.usuńStronę(strona - 6000);
-                             treeView1.Nodes.Remove(tn);
+                             tn.Remove();
                          }
                     
         }
