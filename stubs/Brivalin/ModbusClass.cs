@@ -58,7 +58,10 @@ namespace Brivalin
 			return false;
 		}
 
-		private static ushort Crc16(byte[] b, int ile)
+		/// <summary>
+		/// Modbus RTU CRC16 of b[0..ile-1]; the stand-in controller uses it too.
+		/// </summary>
+		internal static ushort Crc16(byte[] b, int ile)
 		{
 			ushort crc = 0xFFFF;
 			for (int i = 0; i < ile; i++)

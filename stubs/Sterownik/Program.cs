@@ -249,7 +249,7 @@ namespace SterownikModbus
 							break;
 						}
 						int zuzyte = 1;
-						if (dl > 0 && Crc16(buf, dl) == buf[dl] + buf[dl + 1] * 256)
+						if (dl > 0 && Brivalin.ModbusClass.Crc16(buf, dl) == buf[dl] + buf[dl + 1] * 256)
 						{
 							zuzyte = dl + 2;
 							byte[] odp = Odpowiedz(buf, dl);
@@ -257,7 +257,7 @@ namespace SterownikModbus
 							{
 								byte[] b = new byte[odp.Length + 2];
 								Array.Copy(odp, b, odp.Length);
-								ushort crc = Crc16(odp, odp.Length);
+								ushort crc = Brivalin.ModbusClass.Crc16(odp, odp.Length);
 								b[odp.Length] = (byte)crc;
 								b[odp.Length + 1] = (byte)(crc >> 8);
 								rtu.Write(b, 0, b.Length);
@@ -349,27 +349,6 @@ namespace SterownikModbus
 			Console.WriteLine("Restart: zapisano " + dl + " bajtów do " + plik
 				+ ", długość " + (DlugoscZgodna ? "zgodna" : "NIEZGODNA")
 				+ ", suma kontrolna " + (SumaZgodna ? "zgodna" : "NIEZGODNA"));
-		}
-
-		private static ushort Crc16(byte[] b, int ile)
-		{
-			ushort crc = 0xFFFF;
-			for (int i = 0; i < ile; i++)
-			{
-				crc ^= b[i];
-				for (int k = 0; k < 8; k++)
-				{
-					if ((crc & 1) != 0)
-					{
-						crc = (ushort)((crc >> 1) ^ 0xA001);
-					}
-					else
-					{
-						crc = (ushort)(crc >> 1);
-					}
-				}
-			}
-			return crc;
 		}
 	}
 }
