@@ -224,7 +224,10 @@ namespace MdbTcpip
 			}
 		}
 
-		private static bool CzytajWszystko(NetworkStream s, byte[] b, int ile)
+		/// <summary>
+		/// Reads exactly ile bytes; false when the stream ends first. The stand-in controller uses it too.
+		/// </summary>
+		internal static bool CzytajWszystko(NetworkStream s, byte[] b, int ile)
 		{
 			int n = 0;
 			while (n < ile)

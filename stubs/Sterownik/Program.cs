@@ -168,11 +168,11 @@ namespace SterownikModbus
 			{
 				NetworkStream s = k.GetStream();
 				byte[] mbap = new byte[6];
-				while (Czytaj(s, mbap, 6))
+				while (MdbTcpip.ModbusTcpip.CzytajWszystko(s, mbap, 6))
 				{
 					int dl = mbap[4] * 256 + mbap[5];
 					byte[] ramka = new byte[dl];
-					if (!Czytaj(s, ramka, dl))
+					if (!MdbTcpip.ModbusTcpip.CzytajWszystko(s, ramka, dl))
 					{
 						break;
 					}
@@ -198,21 +198,6 @@ namespace SterownikModbus
 			{
 				klienci.Remove(k);
 			}
-		}
-
-		private static bool Czytaj(NetworkStream s, byte[] b, int ile)
-		{
-			int n = 0;
-			while (n < ile)
-			{
-				int k = s.Read(b, n, ile - n);
-				if (k <= 0)
-				{
-					return false;
-				}
-				n += k;
-			}
-			return true;
 		}
 
 		/// <summary>
