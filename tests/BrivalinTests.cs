@@ -69,19 +69,10 @@ public abstract class BrivalinFixture : IDisposable
 		Ui.Call(f, "Panel2_PreviewKeyDown", Panel, new PreviewKeyDownEventArgs(k));
 	}
 
-	/// <summary>
-	/// Answers the next file dialog of Form1 (field) as a user does: goes to the file's folder,
-	/// types the name into the file name box and presses the open/save button.
-	/// </summary>
+	/// <summary>Answers the next file dialog of Form1 (field) with path.</summary>
 	protected void OdpowiedzPlik(string field, string path)
 	{
-		FileDialog d = Ui.Get<FileDialog>(f, field);
-		Ui.On("DialogForm", DialogResult.None, w =>
-		{
-			Ui.Call(Ui.Get<object>(d, "mwfFileView"), "ChangeDirectory", null, Path.GetDirectoryName(path));
-			Ui.Get<ComboBox>(d, "fileNameComboBox").Text = Path.GetFileName(path);
-			w.BeginInvoke((Action)(() => Ui.Get<Button>(d, "openSaveButton").PerformClick()));
-		});
+		Ui.OdpowiedzPlik(Ui.Get<FileDialog>(f, field), path);
 	}
 
 	/// <summary>A copy of the library block with this name, placed at (x, y).</summary>

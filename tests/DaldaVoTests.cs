@@ -99,20 +99,6 @@ public abstract class DaldaVoFixture : IDisposable
 		});
 	}
 
-	/// <summary>
-	/// Answers the next file dialog (the FileDialog d) as a user does: types the path into the file
-	/// name box and presses the open/save button.
-	/// </summary>
-	protected static void OdpowiedzPlik(FileDialog d, string path)
-	{
-		d.InitialDirectory = Path.GetDirectoryName(path);
-		Ui.On("DialogForm", DialogResult.None, w =>
-		{
-			Ui.Get<ComboBox>(d, "fileNameComboBox").Text = path;
-			w.BeginInvoke((Action)(() => Ui.Get<Button>(d, "openSaveButton").PerformClick()));
-		});
-	}
-
 	/// <summary>Puts the caret of a page at column x of line y (column 6 is the first after the header).</summary>
 	protected static void Kursor(TobrazPage s, int y, int x)
 	{
@@ -331,14 +317,14 @@ public class DaldaVoTests : DaldaVoFixture
 	{
 		DodajObraz();
 		FileDialog d = Ui.Get<FileDialog>(Projekt, "saveFileDialog1");
-		OdpowiedzPlik(d, Plik("a.fet"));
+		Ui.OdpowiedzPlik(d, Plik("a.fet"));
 		Assert.True(Zapisz());
 		Assert.Equal(Plik("a.fet"), Projekt.m_fileName);
 		Assert.False(Projekt.CzyZmieniony());
 		File.Delete(Plik("a.fet"));
 		Assert.True(Zapisz());
 		Assert.True(File.Exists(Plik("a.fet")));
-		OdpowiedzPlik(d, Plik("b.fet"));
+		Ui.OdpowiedzPlik(d, Plik("b.fet"));
 		Assert.True(Zapisz(true));
 		Assert.Equal(Plik("b.fet"), Projekt.m_fileName);
 		Assert.True(File.Exists(Plik("b.fet")));
@@ -491,7 +477,7 @@ public class DaldaVoTests : DaldaVoFixture
 			Assert.Equal(";", k.GetValue("Separatory"));
 			File.WriteAllLines(Plik("a.adr"), new[] { "7005;T1", "4010;R1", "1234;X", "zle" });
 			Ok("Wybór sterownika", w => ((FormSterSel)w).listBoxSter.SelectedIndex = 1);
-			OdpowiedzPlik(Ui.Get<FileDialog>(f, "openFileDialog2"), Plik("a.adr"));
+			Ui.OdpowiedzPlik(Ui.Get<FileDialog>(f, "openFileDialog2"), Plik("a.adr"));
 			Ui.Click(f, "menuImportZmiennych");
 			Assert.Empty(Ster(0).punkty);
 			Tpunkt[] p = Ster(1).punkty.Cast<Tpunkt>().ToArray();

@@ -134,6 +134,20 @@ static class Ui
 			((Button)o).PerformClick();
 	}
 
+	/// <summary>
+	/// Answers the next file dialog d as a user does: goes to the file's folder, types the name
+	/// into the file name box and presses the open/save button.
+	/// </summary>
+	public static void OdpowiedzPlik(FileDialog d, string path)
+	{
+		On("DialogForm", DialogResult.None, w =>
+		{
+			Call(Get<object>(d, "mwfFileView"), "ChangeDirectory", null, System.IO.Path.GetDirectoryName(path));
+			Get<ComboBox>(d, "fileNameComboBox").Text = System.IO.Path.GetFileName(path);
+			w.BeginInvoke((Action)(() => Get<Button>(d, "openSaveButton").PerformClick()));
+		});
+	}
+
 	/// <summary>Lets the message loop run (paints, timers) for a moment.</summary>
 	public static void Pump(int ms = 100)
 	{
