@@ -327,6 +327,20 @@ public class BrivalinEditTests : BrivalinFixture
 		Assert.Equal("komentarz", ((Tav_BlokDef)Elementy()[0][0]).adnotacja);
 		Assert.Equal("opis", ((Tav_Punkt)Elementy()[2][0]).getOpis());
 		Assert.True(Projekt.CzyZmianyStronyTmp());
+
+		// Delete from the page menu records each change for undo.
+		int cofnij = Projekt.getUnDoCnt();
+		foreach (Point p in new[] { new Point(90, 100), new Point(50, 323), new Point(404, 385) })
+		{
+			Mysz("Down", p.X, p.Y, MouseButtons.Right);
+			Ui.On("MessageBox", DialogResult.Yes);
+			Ui.Click(f, "usuńToolStripMenuItem1");
+		}
+		Assert.True(Elementy().All(l => l.Count == 0));
+		Assert.Equal(cofnij + 3, Projekt.getUnDoCnt());
+		Ui.Call(f, "upadateEditMenu");
+		Ui.Click(f, "cofnijToolStripMenuItem");
+		Assert.Equal("Nowa", ((Tav_AdnotacjaClass)Elementy()[3].Cast<object>().Single()).text);
 	}
 
 	[Fact]
@@ -495,10 +509,14 @@ public class BrivalinEditTests : BrivalinFixture
 	[Fact]
 	public void Print_page_setup_and_preview_draw_every_sheet_of_the_used_area()
 	{
-		Wstaw(Blok("AND", 80, 95), Blok("OR", 1600, 95));
+		Tav_AdnotacjaClass n = new Tav_AdnotacjaClass();
+		n.text = "notatka";
+		n.setPozycja(400, 570, 1);
+		Wstaw(Blok("AND", 80, 95), Blok("OR", 1600, 95), n);
 		Ui.Click(f, "drukujToolStripMenuItem");
 		int x = Ui.Get<int>(f, "rozmiar_prt_X");
 		Assert.True(x > 1);
+		Assert.Equal(1, Ui.Get<int>(f, "rozmiar_prt_Y"));
 		Assert.Equal(x * Ui.Get<int>(f, "rozmiar_prt_Y"), Ui.Get<int>(f, "nr_prt_str"));
 
 		Ui.On("Print", DialogResult.OK);

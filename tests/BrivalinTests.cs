@@ -197,8 +197,11 @@ public class BrivalinTests : BrivalinFixture
 		Assert.Equal(8, Projekt.getAdresySys().Count);
 		Assert.Empty(Tree.Nodes[0].Nodes[0].Nodes);
 		Tav_projekt pusty = Projekt;
+		Ui.Click(f, "DrugToolStripMenuItem");
 		Ui.Click(f, "toolButtonNew");
 		Assert.NotSame(pusty, Projekt);
+		Assert.False(Ui.Get<bool>(f, "drug") || Ui.Get<ToolStripMenuItem>(f, "DrugToolStripMenuItem").Checked || Ui.Get<ToolStripButton>(f, "toolStripButtonDrug").Checked);
+		Assert.Equal("", Ui.Get<ToolStripStatusLabel>(f, "toolStripStatusLabelDrug").Text);
 		Assert.Equal(2, Ui.Messages.Count);
 	}
 

@@ -2214,6 +2214,9 @@ namespace Brivalin
             tryb = 0;
             mouseDown = false;
             drug = false;
+            toolStripStatusLabelDrug.Text = "";
+            toolStripButtonDrug.Checked = false;
+            DrugToolStripMenuItem.Checked = false;
             splitContainer1.Panel2.Invalidate();
         }
 

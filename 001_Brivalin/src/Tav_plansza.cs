@@ -196,7 +196,7 @@ namespace Brivalin
             ymin = (py / 19) * oy;
 
 
-            Rectangle rect = new Rectangle(xmin, ymin, xmin + szerokosc+1, ymin + ilelinii * oy+1);
+            Rectangle rect = new Rectangle(xmin, ymin, szerokosc+1, ilelinii * oy+1);
             return rect;
         }
 

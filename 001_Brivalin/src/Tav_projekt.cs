@@ -744,16 +744,25 @@ namespace Brivalin
 		public void usunPunkt(Tav_Punkt punkt)
 		{
 			tRobObr.usunPunkt(punkt);
+			zmiana_str = true;
+			addUndo();
+			tUnDoStr = new Tav_Strona(tRobObr);
 		}
 
 		public void usunAdnotacja(Tav_AdnotacjaClass adnotacja)
 		{
 			tRobObr.usunAdnotacja(adnotacja);
+			zmiana_str = true;
+			addUndo();
+			tUnDoStr = new Tav_Strona(tRobObr);
 		}
 
 		public void usunBlok(Tav_BlokDef blok)
 		{
 			tRobObr.usunBlok(blok);
+			zmiana_str = true;
+			addUndo();
+			tUnDoStr = new Tav_Strona(tRobObr);
 		}
 
 		public void addSelection(Point p, int zoom)
