@@ -27,11 +27,14 @@ public class DaldaVoPageTests : DaldaVoFixture
 		Assert.Equal("Menu", s.nazwaObrazu);
 		Assert.Equal("Menu", s.tabPage1.Text);
 		Assert.Equal("Menu", Wezel(0, 0).Text);
+		Ui.Call(s.checkBoxStartowy, "OnClick", EventArgs.Empty);
 		MenuDrzewa(Wezel(0, 0), "Kopiuj");
 		TobrazPage k = Strona(1);
 		Assert.Equal(1, k.DajNrObrazu());
 		Assert.Equal("Menu_2", k.nazwaObrazu);
 		Assert.Equal("Menu_2", Wezel(0, 1).Text);
+		Assert.Equal("Menu_2 Menu_2 (#2):", k.tabPage1.Text + " " + k.labelNazwaObrazu.Text + " " + k.labelNrObrazu.Text);
+		Assert.Equal(new[] { true, false }, new[] { s.checkBoxStartowy.Checked, k.checkBoxStartowy.Checked });
 		Assert.Equal("Start", ((Tmenu)Obiekty(k)[0]).tekst);
 		Assert.EndsWith(" Start", k.richTextBox1.Lines[0]);
 		Ui.On("MessageBox", DialogResult.Yes);

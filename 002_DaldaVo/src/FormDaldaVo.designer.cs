@@ -2000,6 +2000,10 @@ namespace DaldaVo {
                     obrazPage.ustawNrObrazu( wolny );
                     int nr = wolny+1;
                     obrazPage.nazwaObrazu = obrazPage.nazwaObrazu+"_"+nr.ToString();
+                    obrazPage.tabPage1.Text = obrazPage.nazwaObrazu;
+                    obrazPage.labelNazwaObrazu.Text = obrazPage.nazwaObrazu;
+                    obrazPage.labelNrObrazu.Text = "(#"+nr.ToString()+"):";
+                    obrazPage.checkBoxStartowy.Checked = false;
                     obrazPage.UpdateButtons( _projekt.typProjektu );
                     _projekt.obrazy.Add( obrazPage );
                     UpdateTabControl();
