@@ -46,6 +46,7 @@ public class BrivalinEditTests : BrivalinFixture
 		Assert.Equal(2, Projekt.lastWybBlok);
 
 		Mysz("Down", 210, 200, MouseButtons.Right);
+		int cofnij = Projekt.getUnDoCnt();
 		object wybrany = null;
 		Ui.On("FormWybierzBlok", DialogResult.OK, w =>
 		{
@@ -57,6 +58,10 @@ public class BrivalinEditTests : BrivalinFixture
 		b = (Tav_BlokDef)Elementy()[0][0];
 		Assert.Equal(3, b.nf);
 		Assert.Equal(new Point(200, 190), b.getRectangle(1).Location);
+		Assert.Equal(cofnij + 1, Projekt.getUnDoCnt());
+		Ui.Call(f, "upadateEditMenu");
+		Ui.Click(f, "cofnijToolStripMenuItem");
+		Assert.Equal("OR", ((Tav_BlokDef)Elementy()[0][0]).nazwa);
 
 		Tree.SelectedNode = Tree.Nodes[0].Nodes[2].Nodes[5];
 		Ui.Call(f, "treeMenuWstaw_Click", f, EventArgs.Empty);
@@ -72,6 +77,7 @@ public class BrivalinEditTests : BrivalinFixture
 	public void Ports_are_added_and_removed_only_on_a_selected_extendable_block()
 	{
 		Wstaw(Blok("AND", 80, 95), Blok("NOT", 400, 95));
+		int cofnij = Projekt.getUnDoCnt();
 		Mysz("Down", 90, 100);
 		Mysz("Up", 90, 100);
 		Assert.True(Ui.Get<ToolStripMenuItem>(f, "dodajPortToolStripMenuItem").Enabled);
@@ -96,6 +102,10 @@ public class BrivalinEditTests : BrivalinFixture
 		Mysz("Down", 90, 100, MouseButtons.Right);
 		Ui.Call(f, "contextMenuPortPlu_Click", f, EventArgs.Empty);
 		Assert.Equal(4, and.GetPortList().Count);
+		Assert.Equal(cofnij + 6, Projekt.getUnDoCnt());
+		Ui.Call(f, "upadateEditMenu");
+		Ui.Click(f, "cofnijToolStripMenuItem");
+		Assert.Equal(3, ((Tav_BlokDef)Elementy()[0][0]).GetPortList().Count);
 	}
 
 	[Fact]
@@ -233,6 +243,7 @@ public class BrivalinEditTests : BrivalinFixture
 			Projekt.GetAdresy().Add(a);
 		}
 		Wstaw(Punkt("WE1", 0, 40, 95));
+		int cofnij = Projekt.getUnDoCnt();
 		Mysz("Down", 50, 133, MouseButtons.Right);
 		object wybrany = null;
 		decimal indeks = 0;
@@ -245,6 +256,7 @@ public class BrivalinEditTests : BrivalinFixture
 		Ui.Click(f, "zmieńToolStripMenuItem");
 		Assert.Equal("(*zdef= 1 ) WE1", wybrany.ToString());
 		Assert.Equal("WE2", ((Tav_Punkt)Elementy()[2][0]).GetNazwa());
+		Assert.Equal(cofnij + 1, Projekt.getUnDoCnt());
 
 		// Binary inputs are shown counting from 1: 9 in the dialog is index 8.
 		Ui.On("FormPunkty", DialogResult.None, w => w.BeginInvoke((Action)(() => Ui.Click(w, "buttonZmień"))));
@@ -313,6 +325,7 @@ public class BrivalinEditTests : BrivalinFixture
 		Ui.Pump();
 
 		string[] tytuly = new string[3];
+		int cofnij = Projekt.getUnDoCnt();
 		Ui.On("FormAdnotacje", DialogResult.OK, w => { tytuly[0] = w.Text; Ui.Get<TextBox>(w, "textBoxAdnotacja").Text = "Nowa"; });
 		Ui.On("FormAdnotacje", DialogResult.OK, w => { tytuly[1] = w.Text; Ui.Get<TextBox>(w, "textBoxAdnotacja").Text = "komentarz"; });
 		Ui.On("FormAdnotacje", DialogResult.OK, w => { tytuly[2] = w.Text; Ui.Get<TextBox>(w, "textBoxAdnotacja").Text = "opis"; });
@@ -328,8 +341,7 @@ public class BrivalinEditTests : BrivalinFixture
 		Assert.Equal("opis", ((Tav_Punkt)Elementy()[2][0]).getOpis());
 		Assert.True(Projekt.CzyZmianyStronyTmp());
 
-		// Delete from the page menu records each change for undo.
-		int cofnij = Projekt.getUnDoCnt();
+		// The annotation change and each delete from the page menu are recorded for undo.
 		foreach (Point p in new[] { new Point(90, 100), new Point(50, 323), new Point(404, 385) })
 		{
 			Mysz("Down", p.X, p.Y, MouseButtons.Right);
@@ -337,7 +349,7 @@ public class BrivalinEditTests : BrivalinFixture
 			Ui.Click(f, "usuńToolStripMenuItem1");
 		}
 		Assert.True(Elementy().All(l => l.Count == 0));
-		Assert.Equal(cofnij + 3, Projekt.getUnDoCnt());
+		Assert.Equal(cofnij + 4, Projekt.getUnDoCnt());
 		Ui.Call(f, "upadateEditMenu");
 		Ui.Click(f, "cofnijToolStripMenuItem");
 		Assert.Equal("Nowa", ((Tav_AdnotacjaClass)Elementy()[3].Cast<object>().Single()).text);

@@ -714,16 +714,25 @@ namespace Brivalin
 		public void zmienPunkt(int x, int y, Tav_Punkt punkt, int zoom)
 		{
 			tRobObr.zmienPunkt(x, y, punkt, zoom);
+			zmiana_str = true;
+			addUndo();
+			tUnDoStr = new Tav_Strona(tRobObr);
 		}
 
 		public void zmienAdnotacja(int x, int y, Tav_AdnotacjaClass adnotacja, int zoom)
 		{
 			tRobObr.zmienAdnotacja(x, y, adnotacja, zoom);
+			zmiana_str = true;
+			addUndo();
+			tUnDoStr = new Tav_Strona(tRobObr);
 		}
 
 		public void zmienBlok(int x, int y, Tav_BlokDef blok, int zoom)
 		{
 			tRobObr.zmienBlok(x, y, blok, zoom);
+			zmiana_str = true;
+			addUndo();
+			tUnDoStr = new Tav_Strona(tRobObr);
 		}
 
 		public Tav_BlokDef czyBlok(int x, int y, int zoom)
@@ -733,12 +742,20 @@ namespace Brivalin
 
 		public Rectangle BlokDodajPort(int x, int y, int zoom)
 		{
-			return tRobObr.BlokDodajPort(x, y, zoom);
+			Rectangle r = tRobObr.BlokDodajPort(x, y, zoom);
+			zmiana_str = true;
+			addUndo();
+			tUnDoStr = new Tav_Strona(tRobObr);
+			return r;
 		}
 
 		public Rectangle BlokMinusPort(int x, int y, int zoom)
 		{
-			return tRobObr.BlokMinusPort(x, y, zoom);
+			Rectangle r = tRobObr.BlokMinusPort(x, y, zoom);
+			zmiana_str = true;
+			addUndo();
+			tUnDoStr = new Tav_Strona(tRobObr);
+			return r;
 		}
 
 		public void usunPunkt(Tav_Punkt punkt)
@@ -823,12 +840,20 @@ namespace Brivalin
 
 		public Rectangle dodajPort()
 		{
-			return tRobObr.dodajPort();
+			Rectangle r = tRobObr.dodajPort();
+			zmiana_str = true;
+			addUndo();
+			tUnDoStr = new Tav_Strona(tRobObr);
+			return r;
 		}
 
 		public Rectangle odejmijPort()
 		{
-			return tRobObr.odejmijPort();
+			Rectangle r = tRobObr.odejmijPort();
+			zmiana_str = true;
+			addUndo();
+			tUnDoStr = new Tav_Strona(tRobObr);
+			return r;
 		}
 
 		public void usunZaznaczone()
