@@ -714,25 +714,19 @@ namespace Brivalin
 		public void zmienPunkt(int x, int y, Tav_Punkt punkt, int zoom)
 		{
 			tRobObr.zmienPunkt(x, y, punkt, zoom);
-			zmiana_str = true;
-			addUndo();
-			tUnDoStr = new Tav_Strona(tRobObr);
+			zapamietajZmiane();
 		}
 
 		public void zmienAdnotacja(int x, int y, Tav_AdnotacjaClass adnotacja, int zoom)
 		{
 			tRobObr.zmienAdnotacja(x, y, adnotacja, zoom);
-			zmiana_str = true;
-			addUndo();
-			tUnDoStr = new Tav_Strona(tRobObr);
+			zapamietajZmiane();
 		}
 
 		public void zmienBlok(int x, int y, Tav_BlokDef blok, int zoom)
 		{
 			tRobObr.zmienBlok(x, y, blok, zoom);
-			zmiana_str = true;
-			addUndo();
-			tUnDoStr = new Tav_Strona(tRobObr);
+			zapamietajZmiane();
 		}
 
 		public Tav_BlokDef czyBlok(int x, int y, int zoom)
@@ -743,43 +737,33 @@ namespace Brivalin
 		public Rectangle BlokDodajPort(int x, int y, int zoom)
 		{
 			Rectangle r = tRobObr.BlokDodajPort(x, y, zoom);
-			zmiana_str = true;
-			addUndo();
-			tUnDoStr = new Tav_Strona(tRobObr);
+			zapamietajZmiane();
 			return r;
 		}
 
 		public Rectangle BlokMinusPort(int x, int y, int zoom)
 		{
 			Rectangle r = tRobObr.BlokMinusPort(x, y, zoom);
-			zmiana_str = true;
-			addUndo();
-			tUnDoStr = new Tav_Strona(tRobObr);
+			zapamietajZmiane();
 			return r;
 		}
 
 		public void usunPunkt(Tav_Punkt punkt)
 		{
 			tRobObr.usunPunkt(punkt);
-			zmiana_str = true;
-			addUndo();
-			tUnDoStr = new Tav_Strona(tRobObr);
+			zapamietajZmiane();
 		}
 
 		public void usunAdnotacja(Tav_AdnotacjaClass adnotacja)
 		{
 			tRobObr.usunAdnotacja(adnotacja);
-			zmiana_str = true;
-			addUndo();
-			tUnDoStr = new Tav_Strona(tRobObr);
+			zapamietajZmiane();
 		}
 
 		public void usunBlok(Tav_BlokDef blok)
 		{
 			tRobObr.usunBlok(blok);
-			zmiana_str = true;
-			addUndo();
-			tUnDoStr = new Tav_Strona(tRobObr);
+			zapamietajZmiane();
 		}
 
 		public void addSelection(Point p, int zoom)
@@ -841,27 +825,21 @@ namespace Brivalin
 		public Rectangle dodajPort()
 		{
 			Rectangle r = tRobObr.dodajPort();
-			zmiana_str = true;
-			addUndo();
-			tUnDoStr = new Tav_Strona(tRobObr);
+			zapamietajZmiane();
 			return r;
 		}
 
 		public Rectangle odejmijPort()
 		{
 			Rectangle r = tRobObr.odejmijPort();
-			zmiana_str = true;
-			addUndo();
-			tUnDoStr = new Tav_Strona(tRobObr);
+			zapamietajZmiane();
 			return r;
 		}
 
 		public void usunZaznaczone()
 		{
 			tRobObr.usunZaznaczone();
-			zmiana_str = true;
-			addUndo();
-			tUnDoStr = new Tav_Strona(tRobObr);
+			zapamietajZmiane();
 		}
 
 		public bool isMoveEnb(int dx, int dy, bool drug, int zoom)
@@ -872,10 +850,7 @@ namespace Brivalin
 		public void move(int dx, int dy, bool drug, int zoom)
 		{
 			tRobObr.move(dx, dy, drug, zoom);
-			zmiana_str = true;
-
-			addUndo();
-			tUnDoStr = new Tav_Strona(tRobObr);
+			zapamietajZmiane();
 		}
 
 		public Tav_Strona getTmpStrona()
@@ -1221,6 +1196,14 @@ namespace Brivalin
 			Tav_Strona tstemp = (Tav_Strona)ReDo[0];
 			tRobObr = new Tav_Strona(tstemp);
 			ReDo.RemoveAt(0);
+			tUnDoStr = new Tav_Strona(tRobObr);
+		}
+
+		// Marks the working page changed and records the change for undo.
+		private void zapamietajZmiane()
+		{
+			zmiana_str = true;
+			addUndo();
 			tUnDoStr = new Tav_Strona(tRobObr);
 		}
 
