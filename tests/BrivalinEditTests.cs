@@ -540,6 +540,11 @@ public class BrivalinEditTests : BrivalinFixture
 		Ui.Click(f, "podgladWydrukuToolStripMenuItem");
 		Assert.True(Ui.Get<int>(f, "nr_prt_str") >= x);
 		Assert.Equal(0, Ui.Pending);
+
+		// An empty page prints one blank sheet.
+		Projekt.nowaStrona(-1);
+		Ui.Click(f, "drukujToolStripMenuItem");
+		Assert.Equal(1, Ui.Get<int>(f, "nr_prt_str"));
 	}
 
 	[Fact]

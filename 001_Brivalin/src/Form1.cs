@@ -2773,12 +2773,13 @@ namespace Brivalin
                 Rectangle r1 = projekt.getUsedRectangle(zoom);
 
                 // On the first page the used area is split into sheets of the margin size, rounded
-                // up. An area 2500 wide on 700-wide margins gives 3 columns.
+                // up. An area 2500 wide on 700-wide margins gives 3 columns; an empty page gives
+                // one sheet.
                 rozmiar_prt_X = r1.Width / rect.Width;
-                if (r1.Width % rect.Width > 0) rozmiar_prt_X++;
+                if (r1.Width % rect.Width > 0 || rozmiar_prt_X == 0) rozmiar_prt_X++;
 
                 rozmiar_prt_Y = r1.Height / rect.Height;
-                if (r1.Height % rect.Height > 0) rozmiar_prt_Y++;
+                if (r1.Height % rect.Height > 0 || rozmiar_prt_Y == 0) rozmiar_prt_Y++;
             }
 
             // Pages go row by row. With 3 columns, page 4 is column 1 of row 1 and is drawn from
