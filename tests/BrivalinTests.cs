@@ -429,6 +429,12 @@ public class BrivalinTests : BrivalinFixture
 		Assert.Equal(2, Ui.Get<ArrayList>(Projekt.getProgramList()[0], "tstr").Count);
 		Assert.Equal("s1", Zapisana(Projekt, 0, 1).getNazwa());
 		Assert.True(Projekt.CzyZmiany());
+
+		// The root gets no menu, not the page menu of the last right click.
+		Tree.SelectedNode = Tree.Nodes[0];
+		System.ComponentModel.CancelEventArgs otwarcie = new System.ComponentModel.CancelEventArgs();
+		Ui.Call(f, "contextMenuTree_Opening", f, otwarcie);
+		Assert.True(otwarcie.Cancel);
 	}
 
 	string Status

@@ -1253,11 +1253,12 @@ namespace Brivalin
             ResourceManager rm = new ResourceManager("Brivalin.Teksty", typeof(Form1).Assembly);
             TreeNode tn = treeView1.SelectedNode;
             int tag = (int)tn.Tag;
-            // The tag of the node selected by the right click decides the menu. The root leaves
-            // the menu as it is.
+            // The tag of the node selected by the right click decides the menu. The root gets
+            // no menu.
             if (tag == 0)
             { 
                 // punkt startowy
+                e.Cancel = true;
             }
             else
             {
