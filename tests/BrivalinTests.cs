@@ -238,6 +238,9 @@ public class BrivalinTests : BrivalinFixture
 		Ui.On("MessageBox", DialogResult.OK);
 		Ui.Click(f, "toolButtonOpen");
 		Assert.StartsWith(": " + rm.GetString("StringNieMoznaWczytacProjektu"), Ui.Messages[2]);
+		// The project that the tree shows stays open.
+		Assert.Equal(Plik("p.str"), Projekt.nazwaPliku);
+		Assert.Equal(2, Elementy()[0].Count);
 	}
 
 	[Fact]

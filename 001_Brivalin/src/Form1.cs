@@ -1859,11 +1859,12 @@ namespace Brivalin
             
             if (openFileDialog1.ShowDialog() != DialogResult.OK) return;
 
-
+            Tav_projekt stary = projekt;
             try
             {
                 // A fresh project replaces the current one and receives the system addresses
-                // before the file is read into it.
+                // before the file is read into it. If the file cannot be read, the old project
+                // stays.
                 projekt = new Tav_projekt();
                 foreach (Tav_AdresClass a in AdresySystemowe)
                 {
@@ -1877,6 +1878,7 @@ namespace Brivalin
             }
             catch (SystemException x)
             {
+                projekt = stary;
                 MessageBox.Show(rm.GetString("StringNieMoznaWczytacProjektu") + "\n" + x.ToString());
             }
         }
