@@ -406,6 +406,24 @@ public class BrivalinEditTests : BrivalinFixture
 		Assert.Empty(Elementy()[0]);
 	}
 
+	[Fact]
+	public void Selection_rectangle_drawn_upward_repaints_the_strip_it_gives_back_and_selects_what_it_covers()
+	{
+		Wstaw(Blok("AND", 400, 95), Blok("OR", 400, 304));
+		ArrayList odswiezone = new ArrayList();
+		Panel.Invalidated += (o, e) => odswiezone.Add(e.InvalidRect);
+		Mysz("Down", 400, 418);
+		Mysz("Move", 480, 323);
+		odswiezone.Clear();
+		Mysz("Move", 480, 380);
+		Assert.Contains(odswiezone.Cast<Rectangle>(), r => r.Contains(new Rectangle(400, 323, 80, 57)));
+		Mysz("Move", 560, 285);
+		Mysz("Up", 560, 285);
+		ArrayList[] e = Elementy();
+		Assert.False(((Tav_BlokDef)e[0][0]).isSelected());
+		Assert.True(((Tav_BlokDef)e[0][1]).isSelected());
+	}
+
 	void Szukaj(string tekst, bool adnotacje)
 	{
 		Ui.On("FormFind", DialogResult.OK, w =>

@@ -1157,7 +1157,7 @@ namespace Brivalin
                     else
                     {
                         ZaznaczRect.Height = ZaznaczRectBazaY - mouseY;
-                        if (ZaznaczRect.Width >= staraSzer)
+                        if (ZaznaczRect.Height >= staraWys)
                         {
                             ZaznaczRect.Y = mouseY;
                             rectY.Y = ZaznaczRect.Y;
