@@ -371,6 +371,13 @@ public class BrivalinEditTests : BrivalinFixture
 		Ui.Click(f, "toolStripButtonReDo");
 		Assert.Equal(2, Elementy()[0].Count);
 		Assert.False(Ui.Get<ToolStripButton>(f, "toolStripButtonReDo").Enabled);
+
+		// A new edit after an undo leaves nothing to redo.
+		Ui.Click(f, "cofnijToolStripMenuItem");
+		Wstaw(Blok("NOT", 300, 95));
+		Ui.Call(f, "upadateEditMenu");
+		Ui.Click(f, "przywrócToolStripMenuItem");
+		Assert.Equal("AND NOT", string.Join(" ", Elementy()[0].Cast<Tav_BlokDef>().Select(b => b.nazwa)));
 	}
 
 	[Fact]

@@ -683,7 +683,7 @@ namespace Brivalin
 			ListaTmpAdnotacja.Clear();
 		
 			// The previous baseline is pushed before being replaced, so the undo entry is the page
-			// as it was before this change. The redo list is not cleared.
+			// as it was before this change. The redo list is cleared.
 			addUndo();
 			tUnDoStr = new Tav_Strona(tRobObr);
 		}
@@ -1210,8 +1210,9 @@ namespace Brivalin
 		private void addUndo()
 		{
 			// A copy of tUnDoStr is pushed, not the working page, so undo returns to the state
-			// before the latest change.
+			// before the latest change. A new change drops what could be redone.
 			UnDo.Insert(0, new Tav_Strona(tUnDoStr));
+			ReDo.Clear();
 		}
 
 		public bool set2drug_drut(Point p, int zoom)
