@@ -327,6 +327,12 @@ public class BrivalinTests : BrivalinFixture
 		Assert.Equal("4 9 7 Tekst 3 True 127.0.0.1", r.CyklProg1 + " " + r.CyklProg2 + " " + r.SterNr + " " + r.str3 + " " + r.Tcpip_on + " " + r.ip_serwera);
 		Assert.True(r.bS20);
 		Assert.Equal(6, ((ModulClass)r.GetModuly()[0]).id);
+
+		// A working page not yet stored in a program reads back as not stored.
+		r.nowaStrona(-1);
+		r.zapisz(Plik("p.str"));
+		r.czytaj(Plik("p.str"));
+		Assert.Equal(-1, r.getTmpStrona().nr_str);
 	}
 
 	[Fact]

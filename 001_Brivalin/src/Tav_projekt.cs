@@ -207,8 +207,8 @@ namespace Brivalin
 			//strona robocza
 			Tav_tools.writeString(bw, tRobObr.nazwaProgramu);
 			Tav_tools.writeString(bw, tRobObr.getNazwa());
-			// nr_prog and nr_str are cast to UInt16; a new page has nr_str -1, which is written as
-			// 65535 and read back as 65535, not -1.
+			// nr_prog and nr_str are written as 16 bits; a new page has nr_str -1, which is written
+			// as 65535 and read back as -1.
 			bw.Write((System.UInt16)tRobObr.nr_prog);
 			bw.Write((System.UInt16)tRobObr.nr_str);
 			tRobObr.zapisz2(bw);
@@ -434,8 +434,8 @@ namespace Brivalin
 			tRobObr = new Tav_Strona();
 			string nazwaProgramu = Tav_tools.readString(br); 
 			string nazwaStrony = Tav_tools.readString(br); 
-			int nrProgramu = br.ReadUInt16(); 
-			int nrStrony = br.ReadUInt16(); 
+			int nrProgramu = br.ReadInt16(); 
+			int nrStrony = br.ReadInt16(); 
 			tRobObr.czytaj2(br, wer);
 
 			tRobObr.SetNazwa(nazwaStrony);
