@@ -178,6 +178,15 @@ public class BrivalinTests : BrivalinFixture
 		ArrayList sys = Ui.Get<ArrayList>(f, "AdresySystemowe");
 		Assert.Equal(8, sys.Count);
 		Assert.Equal(sys.Count, Projekt.getAdresySys().Count);
+
+		// Without its library and ini file the program says so and does not start.
+		Environment.CurrentDirectory = dir;
+		Ui.Reset();
+		Ui.On("MessageBox", DialogResult.OK);
+		Ui.On("MessageBox", DialogResult.OK);
+		Assert.True(new Form1().IsDisposed);
+		typeof(Form1).Assembly.EntryPoint.Invoke(null, null);
+		Assert.Equal(2, Ui.Messages.Count(m => m.Contains("brivalin.lib")));
 	}
 
 	[Fact]

@@ -192,10 +192,12 @@ namespace Brivalin
            }
             catch(Exception e)
             {
-                // A failure anywhere above is only shown in a message box. The field setup after
-                // the try still runs.
+                // A failure anywhere above is shown in a message box. The field setup after the
+                // try still runs. A failure before the project is built, such as a missing library
+                // or ini file, closes the form, as a bad library or ini file does.
                 String x = e.Message;
                 MessageBox.Show(x);
+                if (projekt == null) this.Close();
             }
 
             tests = 0;

@@ -11,7 +11,10 @@ namespace Brivalin
         [STAThread]
         static void Main()
         {
-            Application.Run(new Form1());
+            Form1 f = new Form1();
+            // A form that closed itself while starting (no library or ini file) is not run.
+            if (!f.IsDisposed)
+                Application.Run(f);
         }
     }
 }
