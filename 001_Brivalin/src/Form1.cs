@@ -893,7 +893,7 @@ namespace Brivalin
                         if (GotBlok.getRectangle(zoom) != toolTipRect)
                         {
                             toolTipRect = GotBlok.getRectangle(zoom);
-                            if (toolTip1 != null) toolTip1.Active = false;
+                            if (toolTip1 != null) toolTip1.Dispose();
                             toolTip1 = null;
                         }
                     }
@@ -902,7 +902,7 @@ namespace Brivalin
                         if (GotPunkt.getRectangle(zoom) != toolTipRect)
                         {
                             toolTipRect = GotPunkt.getRectangle(zoom);
-                            if (toolTip1 != null) toolTip1.Active = false;
+                            if (toolTip1 != null) toolTip1.Dispose();
                             toolTip1 = null;
                         }
                     }
@@ -924,7 +924,7 @@ namespace Brivalin
                 }
                 else
                 {
-                    if (toolTip1 != null) toolTip1.Active = false;
+                    if (toolTip1 != null) toolTip1.Dispose();
                     toolTip1 = null;
                 }
             }
@@ -1670,7 +1670,7 @@ namespace Brivalin
             // In brivalin.ini, section headers set the address type for the lines after them: [FLAGI]
             // gives 7, [REJESTRY] gives 8, and 128 applies before any header. Other lines
             // containing '=' are "name=index" or "name=index:description".
-            Stream s = File.Open("brivalin.ini", FileMode.Open);
+            using Stream s = File.Open("brivalin.ini", FileMode.Open);
             BinaryReader br = new BinaryReader(s);
             byte bit = 128;
 
@@ -1734,7 +1734,7 @@ namespace Brivalin
 
         private void CzytajLib()
         {
-            Stream s = File.Open("brivalin.lib", FileMode.Open);
+            using Stream s = File.Open("brivalin.lib", FileMode.Open);
             BinaryReader br = new BinaryReader(s);
 
             // ----- pocz¹tek pliku powinien zaczynaæ siê od 	

@@ -174,9 +174,7 @@ namespace Brivalin
 			{
 				nazwaPliku = FileName;
 			}
-			// FileMode.OpenOrCreate does not truncate, so saving a shorter project over a longer
-			// file leaves the old tail bytes after the new data.
-			Stream file = File.Open(nazwaPliku, FileMode.OpenOrCreate);
+			Stream file = File.Open(nazwaPliku, FileMode.Create);
 			BinaryWriter bw = new System.IO.BinaryWriter(file);
 		
 			//1. wersja
@@ -258,7 +256,7 @@ namespace Brivalin
 		public void czytaj(string FileName)
 		{
 			nazwaPliku = FileName;
-			Stream file = File.Open(FileName, FileMode.Open);
+			using Stream file = File.Open(FileName, FileMode.Open);
 			BinaryReader br = new System.IO.BinaryReader(file);
 			string test;
 			test = Tav_tools.readString(br);
