@@ -234,6 +234,14 @@ public class BrivalinCompileTests : BrivalinFixture
 		byte[] epr = Kompiluj(Plik("p.str"));
 		byte[] bufor = new byte[epr.Length + 2];
 		epr.CopyTo(bufor, 0);
+		// A port that is not there is reported, and the upload dialog cancels before it shows.
+		Projekt.portCOMname = Plik("ttyA");
+		Ui.On("MessageBox", DialogResult.OK);
+		using (FormDwlnProgress d = new FormDwlnProgress(Projekt, 1, 1, "9600", "8n1", ref bufor, epr.Length))
+		{
+			Assert.Equal(DialogResult.Cancel, d.DialogResult);
+		}
+		Assert.Equal(rm.GetString("StringLadowanie") + ": " + rm.GetString("StringInicjowaniePortu") + Plik("ttyA"), Ui.Messages.Last());
 		System.Diagnostics.Process socat = System.Diagnostics.Process.Start("socat",
 			"pty,rawer,link=" + Plik("ttyA") + " pty,rawer,link=" + Plik("ttyB"));
 		Sterownik s = new Sterownik(1, "", Plik("obraz.bin"));

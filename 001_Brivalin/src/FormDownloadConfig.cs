@@ -94,8 +94,8 @@ namespace Brivalin
 		}
 
 		/// <summary>
-		/// FormDwlnProgress opens the serial port in its constructor, and a port that cannot be
-		/// opened throws there. It sets Cancel itself when the image header is wrong.
+		/// FormDwlnProgress opens the serial port in its constructor. It shows its own message and
+		/// sets Cancel when the port cannot be opened or the image header is wrong.
 		/// </summary>
 		private void buttonLaduj_Click(object sender, System.EventArgs e)
 		{

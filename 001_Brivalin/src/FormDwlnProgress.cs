@@ -123,7 +123,8 @@ namespace Brivalin
 
 
 				serialPort1.PortName = projekt1.portCOMname;
-				serialPort1.Open();
+				// A missing or busy port throws; it is left closed and reported below.
+				try { serialPort1.Open(); } catch {}
 				if(!serialPort1.IsOpen)
 				{
 					MessageBox.Show(rm.GetString("StringInicjowaniePortu")+projekt1.portCOMname, rm.GetString("StringLadowanie"),MessageBoxButtons.OK,MessageBoxIcon.Error);
@@ -228,6 +229,7 @@ namespace Brivalin
 								}
 								if (com_errors > 10)
 								{
+									m_mdbtcpip.close();
 									return -1;
 								}
 								tcpip_read = false;
