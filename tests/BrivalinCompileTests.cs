@@ -151,6 +151,7 @@ public class BrivalinCompileTests : BrivalinFixture
 		{
 			Ui.Click(w, "buttonWeB");
 			Ui.Click(w, "buttonWyA");
+			Ui.Click(w, "buttonXPAR");
 			w.BeginInvoke((Action)(() => Ui.Click(w, "buttonInny")));
 		});
 		Ui.On("FormNowyModul", DialogResult.OK, w =>
@@ -164,7 +165,7 @@ public class BrivalinCompileTests : BrivalinFixture
 		Tav_projekt p = Projekt;
 		Assert.Equal("3 7 5 4 2 Linia True False", p.CyklProg1 + " " + p.CyklProg2 + " " + p.SterNr + " " + p.RsBaud + " " + p.RsParity + " " + p.str1 + " " + p.bCompInfoOn + " " + p.bDodajObrazy);
 		Assert.Equal(Plik("obrazy.bin"), p.nazwaPlikuObrazow);
-		Assert.Equal("1.X-Bin [3] 2.Y-Analog [5] 3.Z-Inny [9]", string.Join(" ", p.GetModuly().Cast<object>()));
+		Assert.Equal("1.X-Bin [3] 2.Y-Analog [5] 3.X-Par [7] 4.Z-Inny [9]", string.Join(" ", p.GetModuly().Cast<object>()));
 
 		// Cancel leaves the project as it was.
 		Ui.On("FormOpcje", DialogResult.Cancel, w => Ui.Get<NumericUpDown>(w, "numericUpDownCykl1").Value = 9);
@@ -174,9 +175,9 @@ public class BrivalinCompileTests : BrivalinFixture
 
 		byte[] epr = Kompiluj(Plik("p.str"));
 		Assert.Equal(new byte[] { 3, 70 }, epr.Skip(4).Take(2));
-		Assert.Equal(new byte[] { 5, 3, 3, 5, 9, 4, 2 }, epr.Skip(10).Take(7));
-		Assert.Equal("Linia", System.Text.Encoding.ASCII.GetString(epr, 17, 5));
-		Assert.Equal(17 + 6 + 4 * 7 + 2, epr.Length);
+		Assert.Equal(new byte[] { 5, 4, 3, 5, 7, 9, 4, 2 }, epr.Skip(10).Take(8));
+		Assert.Equal("Linia", System.Text.Encoding.ASCII.GetString(epr, 18, 5));
+		Assert.Equal(18 + 6 + 4 * 7 + 2, epr.Length);
 	}
 
 	[Fact]

@@ -109,7 +109,7 @@ namespace Brivalin
 
 		private void buttonInny_Click(object sender, System.EventArgs e)
 		{
-			FormNowyModul formNowyMod = new FormNowyModul();
+			using FormNowyModul formNowyMod = new FormNowyModul();
 			if(formNowyMod.ShowDialog() == DialogResult.OK)
 			{
 				ModulClass mod1 = new ModulClass();
@@ -165,7 +165,7 @@ namespace Brivalin
 		{
 			ModulClass mod1 = new ModulClass();
 			mod1.oznaczenie = "X-Par";
-			mod1.id = 2;
+			mod1.id = 7;
 			mod1.pozycja = poz;
 
 			poz++;
