@@ -51,7 +51,7 @@ namespace Brivalin
 				comboBoxProgram.SelectedItem = str.nazwaProgramu;
 			else
 			{
-				if(projekt.getProgramList()!= null)
+				if(projekt.getProgramList().Count > 0)
 				{
 					pr = (Tav_Prog)projekt.getProgramList()[0];
 					comboBoxProgram.SelectedItem = pr.nazwa;
@@ -72,7 +72,7 @@ namespace Brivalin
 			new_str = true;
 			foreach(Tav_Prog p in projekt.getProgramList())
 			{
-				if(p.nazwa == comboBoxProgram.SelectedItem.ToString())
+				if(p.nazwa == (string)comboBoxProgram.SelectedItem)
 				{
 					prog = true;
 					foreach(Tav_Strona s in p.getListaStron())
@@ -92,8 +92,8 @@ namespace Brivalin
 					}
 				}
 			}
-			// Reached with prog false only when the selected name matches no program in the
-			// project.
+			// Reached with prog false when no program is selected or the selected name matches no
+			// program in the project.
 			if(!prog)
 			{
 				MessageBox.Show(
