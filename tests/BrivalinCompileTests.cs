@@ -96,6 +96,16 @@ public class BrivalinCompileTests : BrivalinFixture
 	}
 
 	[Fact]
+	public void Compile_reports_two_block_outputs_joined_on_one_net_as_a_short()
+	{
+		NowaStrona(Sterowania, "s1", Blok("AND", 200, 95), Blok("AND", 200, 285), Drut(new Point(248, 133), new Point(296, 133)),
+			Drut(new Point(248, 323), new Point(296, 323)), Drut(new Point(296, 133), new Point(296, 323)));
+		Kompiluj(Plik("p.str"));
+		Assert.Equal(1, Projekt.Komp_Errors);
+		Assert.Contains(Projekt.KompRaport.Cast<string>(), l => l.StartsWith(rm.GetString("StringErrorZwarcie")));
+	}
+
+	[Fact]
 	public void Compile_output_names_keep_a_dotted_folder()
 	{
 		Directory.CreateDirectory(Plik("a.b"));

@@ -355,7 +355,8 @@ namespace Brivalin {
                                // Spreads the signal addresses along the connected wires until
                                // nothing changes. A -1 means two different addresses met on one
                                // net.
-                               if (Get_Drut_Conection() < 0)
+                               int zwarcie = Get_Drut_Conection();
+                               if (zwarcie < 0)
                                {
                                     //  Błąd zwarcie
                                     raport.Add(ErrorText(rmanager.GetString("StringErrorZwarcie"), "?????", prog.nazwa, strona.getNazwa(), ""));
@@ -405,9 +406,14 @@ namespace Brivalin {
                               }
                           }
 
-                          // Sends the new output addresses through the wires. The result is not
-                          // checked here, so a clash found at this point is not reported.
-                          Get_Drut_Conection();
+                          // Sends the new output addresses through the wires. A clash not already
+                          // reported above is a short on a block output's net.
+                          if (Get_Drut_Conection() < 0 && zwarcie == 0)
+                          {
+                               //  Błąd zwarcie
+                               raport.Add(ErrorText(rmanager.GetString("StringErrorZwarcie"), "?????", prog.nazwa, strona.getNazwa(), ""));
+                               m_nCompErrors++;
+                          }
 
                           ArrayList posortowane = new ArrayList();
                           ArrayList lista = new ArrayList();
@@ -623,9 +629,10 @@ namespace Brivalin {
                         //*********************************************
                        if (projekt1.bDodajObrazy)
                        {
+                           Stream plikOobrazy = null;
                            try
                            {
-                               Stream plikOobrazy = File.Open(projekt1.nazwaPlikuObrazow, FileMode.Open);
+                               plikOobrazy = File.Open(projekt1.nazwaPlikuObrazow, FileMode.Open);
                                BinaryReader oReader = new BinaryReader(plikOobrazy);
 
                                // Version and CRC are read only to skip them. The image data is a
@@ -646,6 +653,7 @@ namespace Brivalin {
                            }
                            catch
                            {
+                               if (plikOobrazy != null) plikOobrazy.Close();
                                raport.Add(ErrorText(rmanager.GetString("StringBrakObrazow"), "", "", "", ""));
                                m_nCompErrors++;
                            }
