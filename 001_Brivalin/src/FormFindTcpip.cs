@@ -165,6 +165,8 @@ namespace Brivalin
 								progressBar1.Maximum = 61;
 								label2.Text = "Połączono ze sterownikiem.  Sprawdzanie konfiguracji ....";
 								mode = 2;
+								tcp_read_timeout = 0;
+								tcp_read_errors = 0;
 							}
 							else
 							{
