@@ -436,7 +436,7 @@ namespace Brivalin
 			{
 				return;
 			}
-			Form1punkt f = new Form1punkt(projekt1);
+			using Form1punkt f = new Form1punkt(projekt1);
 			Tav_AdresClass adr = new Tav_AdresClass();
 			// Register type is the default. It is overridden for flags, and for binary and analog
 			// points, which also get automatyczny false, so any index clash rejects them.
@@ -503,7 +503,7 @@ namespace Brivalin
 			{
 				return;
 			}
-			Form1punkt f = new Form1punkt(projekt1);
+			using Form1punkt f = new Form1punkt(projekt1);
 			int n = listBoxPunkty.SelectedIndex;
 			if(n < 0)
 				return;

@@ -352,6 +352,7 @@ namespace Brivalin
 			bc.Dispose();
 			pen.Dispose();
 			font.Dispose();
+			stringFormat.Dispose();
 		}//metoda
 
 		/// <summary>

@@ -154,6 +154,7 @@ namespace Brivalin
             bp.Dispose();
             pen.Dispose();
             czc.Dispose();
+            format.Dispose();
         }
         /// <summary>
         /// Uses the unscaled 8 and 19 grid, so x and y must be in zoom-1 coordinates, the same ones

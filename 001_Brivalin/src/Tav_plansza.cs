@@ -183,6 +183,7 @@ namespace Brivalin
             b.Dispose();
             pen.Dispose();
             f.Dispose();
+            sf.Dispose();
         }
 
         public Rectangle getRectangle(int zoom)
