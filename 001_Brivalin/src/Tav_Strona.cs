@@ -1072,7 +1072,7 @@ namespace Brivalin
 			}
 			//CONNECTION PONT
 			if(ConnectionPoint != Point.Empty)
-				prostokaty.Add(new Rectangle(ConnectionPoint.X-2, ConnectionPoint.Y-2, 4, 4));
+				prostokaty.Add(new Rectangle(ConnectionPoint.X-4, ConnectionPoint.Y-4, 8, 8));
 				
 
 			return prostokaty;
