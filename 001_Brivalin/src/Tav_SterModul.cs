@@ -44,10 +44,8 @@ namespace Brivalin
             // do not survive a save and load.
             adr = r.ReadUInt16();
             int Ls = r.ReadUInt16();
-            // With a count of 0 the existing list is kept, not cleared, so a module that is read
-            // twice can still hold points from the earlier read.
-            if( Ls == 0) return;
             lsyg = new ArrayList();
+            if( Ls == 0) return;
             for( int n=0; n < Ls; n++ ) {
                 Tav_Punkt p = new Tav_Punkt();
                 p.czytaj(r, wersja);

@@ -15,6 +15,8 @@ namespace Brivalin
         const int LB_GETCOUNT = 0x18b;
 
         private static uint initialized = 0;
+        private static TDES_prep_key  Key = new TDES_prep_key();
+        private static byte[]  L0 = { 0x6a ,0x8f, 0x22 ,0xd5 ,0x2a ,0xd0, 0x21 ,0xd7 } ;
 
         private UcryptClass(){}
 /*
@@ -24,8 +26,6 @@ namespace Brivalin
         {
          // Fills only the first 8 bytes of block, which must hold at least 8. Each output is a
          // DES-encrypted state XORed with fresh bytes from the system generator.
-         TDES_prep_key  Key = new TDES_prep_key();
-         byte[]  L0 = { 0x6a ,0x8f, 0x22 ,0xd5 ,0x2a ,0xd0, 0x21 ,0xd7 } ;
          byte[] rnd = new byte[8];
          int i;
 
