@@ -96,6 +96,16 @@ public class BrivalinCompileTests : BrivalinFixture
 	}
 
 	[Fact]
+	public void Compile_reports_two_block_outputs_joined_on_one_net_as_a_short()
+	{
+		NowaStrona(Sterowania, "s1", Blok("AND", 200, 95), Blok("AND", 200, 285), Drut(new Point(248, 133), new Point(296, 133)),
+			Drut(new Point(248, 323), new Point(296, 323)), Drut(new Point(296, 133), new Point(296, 323)));
+		Kompiluj(Plik("p.str"));
+		Assert.Equal(1, Projekt.Komp_Errors);
+		Assert.Contains(Projekt.KompRaport.Cast<string>(), l => l.StartsWith(rm.GetString("StringErrorZwarcie")));
+	}
+
+	[Fact]
 	public void Compile_output_names_keep_a_dotted_folder()
 	{
 		Directory.CreateDirectory(Plik("a.b"));
@@ -151,6 +161,7 @@ public class BrivalinCompileTests : BrivalinFixture
 		{
 			Ui.Click(w, "buttonWeB");
 			Ui.Click(w, "buttonWyA");
+			Ui.Click(w, "buttonXPAR");
 			w.BeginInvoke((Action)(() => Ui.Click(w, "buttonInny")));
 		});
 		Ui.On("FormNowyModul", DialogResult.OK, w =>
@@ -164,7 +175,7 @@ public class BrivalinCompileTests : BrivalinFixture
 		Tav_projekt p = Projekt;
 		Assert.Equal("3 7 5 4 2 Linia True False", p.CyklProg1 + " " + p.CyklProg2 + " " + p.SterNr + " " + p.RsBaud + " " + p.RsParity + " " + p.str1 + " " + p.bCompInfoOn + " " + p.bDodajObrazy);
 		Assert.Equal(Plik("obrazy.bin"), p.nazwaPlikuObrazow);
-		Assert.Equal("1.X-Bin [3] 2.Y-Analog [5] 3.Z-Inny [9]", string.Join(" ", p.GetModuly().Cast<object>()));
+		Assert.Equal("1.X-Bin [3] 2.Y-Analog [5] 3.X-Par [7] 4.Z-Inny [9]", string.Join(" ", p.GetModuly().Cast<object>()));
 
 		// Cancel leaves the project as it was.
 		Ui.On("FormOpcje", DialogResult.Cancel, w => Ui.Get<NumericUpDown>(w, "numericUpDownCykl1").Value = 9);
@@ -174,9 +185,9 @@ public class BrivalinCompileTests : BrivalinFixture
 
 		byte[] epr = Kompiluj(Plik("p.str"));
 		Assert.Equal(new byte[] { 3, 70 }, epr.Skip(4).Take(2));
-		Assert.Equal(new byte[] { 5, 3, 3, 5, 9, 4, 2 }, epr.Skip(10).Take(7));
-		Assert.Equal("Linia", System.Text.Encoding.ASCII.GetString(epr, 17, 5));
-		Assert.Equal(17 + 6 + 4 * 7 + 2, epr.Length);
+		Assert.Equal(new byte[] { 5, 4, 3, 5, 7, 9, 4, 2 }, epr.Skip(10).Take(8));
+		Assert.Equal("Linia", System.Text.Encoding.ASCII.GetString(epr, 18, 5));
+		Assert.Equal(18 + 6 + 4 * 7 + 2, epr.Length);
 	}
 
 	[Fact]
@@ -234,6 +245,14 @@ public class BrivalinCompileTests : BrivalinFixture
 		byte[] epr = Kompiluj(Plik("p.str"));
 		byte[] bufor = new byte[epr.Length + 2];
 		epr.CopyTo(bufor, 0);
+		// A port that is not there is reported, and the upload dialog cancels before it shows.
+		Projekt.portCOMname = Plik("ttyA");
+		Ui.On("MessageBox", DialogResult.OK);
+		using (FormDwlnProgress d = new FormDwlnProgress(Projekt, 1, 1, "9600", "8n1", ref bufor, epr.Length))
+		{
+			Assert.Equal(DialogResult.Cancel, d.DialogResult);
+		}
+		Assert.Equal(rm.GetString("StringLadowanie") + ": " + rm.GetString("StringInicjowaniePortu") + Plik("ttyA"), Ui.Messages.Last());
 		System.Diagnostics.Process socat = System.Diagnostics.Process.Start("socat",
 			"pty,rawer,link=" + Plik("ttyA") + " pty,rawer,link=" + Plik("ttyB"));
 		Sterownik s = new Sterownik(1, "", Plik("obraz.bin"));
