@@ -166,6 +166,28 @@ public class DaldaVoPageTests : DaldaVoFixture
 	}
 
 	[Fact]
+	public void A_special_character_past_the_display_width_compiles_and_prints()
+	{
+		TobrazPage s = DodajObraz();
+		s.checkBoxStartowy.Checked = true;
+		Kursor(s, 0, 6);
+		s.richTextBox1.SelectedText = new string('a', 16);
+		Ui.Click(f, "menuItemZnak3");
+		Assert.Equal(22, ((Tobj)Obiekty(s)[0]).x);
+		Projekt.m_fileName = Plik("z.fet");
+		Ui.On("MessageBox", DialogResult.OK);
+		Kompiluj();
+		Assert.Empty(Ui.Messages);
+		Assert.True(File.Exists(Plik("z.obr")));
+		Ui.Reset();
+		Ui.Get<System.Drawing.Printing.PrintDocument>(f, "printDocument1").PrintController = new System.Drawing.Printing.PreviewPrintController();
+		Ok("Drukowanie", w => ((FormDruk)w).checkedListBox1.SetItemChecked(0, true));
+		Ui.On("Print", DialogResult.OK);
+		Ui.Click(f, "menuDrukuj");
+		Assert.Equal(0, Ui.Pending);
+	}
+
+	[Fact]
 	public void An_object_is_copied_pasted_edited_and_deleted_through_the_menus()
 	{
 		DodajSterownik();

@@ -121,10 +121,21 @@ public class DaldaVoRulesTests : DaldaVoFixture
 		Assert.Equal(1, b[linia + 19]);
 		int obj = BitConverter.ToUInt16(b, linia + 20);
 		Assert.Equal(new byte[] { 1, 0, 1, 0, 3 }, b.Skip(obj).Take(5));
+		int pusta = BitConverter.ToUInt16(b, obraz + 5 + 4);
+		Assert.Equal(new byte[] { 0, 0, 0 }, b.Skip(pusta).Take(3));
 		int dane = BitConverter.ToUInt16(b, 76);
 		int punkty = BitConverter.ToUInt16(b, dane + 2);
 		Assert.Equal(7, b[punkty]);
 		Assert.Equal(5, BitConverter.ToUInt16(b, punkty + 1));
+	}
+
+	[Fact]
+	public void A_line_with_one_typed_character_counts_as_used()
+	{
+		TobrazPage s = DodajObraz();
+		Kursor(s, 4, 6);
+		s.richTextBox1.SelectedText = "a";
+		Assert.Equal(5, s.GetLineCnt());
 	}
 
 	[Fact]

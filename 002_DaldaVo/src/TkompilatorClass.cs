@@ -28,6 +28,7 @@ namespace DaldaVo
             projekt.errorCnt=0;
             projekt.infoCnt=0;
 
+            Stream fs = null;
             try
             {
                 Xterminal g = new Xterminal();
@@ -42,7 +43,7 @@ namespace DaldaVo
                 {                    
                     string outputFile = projekt.GetOutputFileName();
 
-                    Stream fs = File.Open(outputFile,FileMode.Create);
+                    fs = File.Open(outputFile,FileMode.Create);
 
                     BinaryWriter w = new BinaryWriter(fs);
 
@@ -89,6 +90,10 @@ namespace DaldaVo
                 projekt.raport += e.ToString();
                 string wynik = e.ToString();
                 MessageBox.Show(wynik);
+            }
+            finally
+            {
+                if (fs != null) fs.Close();
             }
 
         }//public void run(Tprojekt projekt)
@@ -368,9 +373,6 @@ namespace DaldaVo
                 // lines.
                 if (lin_cnt < minLinii) lin_cnt = minLinii;
 
-                // The padded count is stored, so zapiszPlik writes the padded empty lines too.
-                m_ileLiniiObrazu = (byte) lin_cnt;
-
                 m_adresyLinii = new ushort[lin_cnt];
 
                 linie = new Xlinia[lin_cnt];
@@ -387,14 +389,16 @@ namespace DaldaVo
                     rozm += linie[i].run(obr, i, projekt, baza+rozm);
                 }
                 
-                // Runs only when padding was needed; m_ileLiniiObrazu already equals lin_cnt after
-                // the assignment above, so this loop adds nothing on its own.
+                // Runs only when padding was needed; the padded lines are written empty.
                 for (int i = m_ileLiniiObrazu; i < lin_cnt; i++)
                 {
                     m_adresyLinii[i] = (ushort)(baza + rozm);
                     linie[i] = new Xlinia();
                     rozm += linie[i].runPusta();
                 }
+
+                // The padded count is stored, so zapiszPlik writes the padded empty lines too.
+                m_ileLiniiObrazu = (byte) lin_cnt;
 	
                 m_adresFunkcjiKlawiszy = (ushort)(baza + rozm);
                 klawisze = new Xklaw();

@@ -392,8 +392,11 @@ namespace DaldaVo
 				{
 					Tznak z = (Tznak)o;
 					// z.x is a box column including the header, so z.x - 6 is its index in ret; a
-					// column at or beyond maxCnt + 6 falls outside the array.
-					ret[z.x - 6] = (char)(15 + z.nrz);
+					// column at or beyond maxCnt + 6 falls outside the array and is left out.
+					if (z.x - 6 < maxCnt)
+					{
+						ret[z.x - 6] = (char)(15 + z.nrz);
+					}
 				}
 			}
 			return ret;
@@ -431,7 +434,10 @@ namespace DaldaVo
 				if (o.kod == (int)TobjType.ObjType.Tznak)
 				{
 					Tznak z = (Tznak)o;
-					ret[z.x - 6] = (char)(15 + z.nrz);
+					if (z.x < 22)
+					{
+						ret[z.x - 6] = (char)(15 + z.nrz);
+					}
 				}
 				else
 				{
@@ -731,7 +737,7 @@ namespace DaldaVo
 
 		/// <summary>
 		/// Returns the number of lines in use: one more than the higher of the last line with any
-		/// object and the last line longer than 7 characters, e.g. text up to line 10 gives 11.
+		/// object and the last line longer than 6 characters, e.g. text up to line 10 gives 11.
 		/// </summary>
 		public int GetLineCnt()
 		{
@@ -758,9 +764,8 @@ namespace DaldaVo
 	  		// range.
 	  		for (int j = 0; j < 96; j++)
 			{
-				// A length over 7 means text beyond the 6-character header; a line with only one
-				// typed character does not count.
-				if (lines[j].Length > 7)
+				// A length over 6 means text beyond the 6-character header.
+				if (lines[j].Length > 6)
 				{
 					linlen = j;
 				}
