@@ -73,6 +73,24 @@ public class DaldaVoRulesTests : DaldaVoFixture
 	}
 
 	[Fact]
+	public void Open_of_a_cut_off_file_shows_the_error_and_leaves_a_new_project()
+	{
+		DodajSterownik();
+		DodajObraz();
+		Projekt.m_fileName = Plik("a.fet");
+		Assert.True(Zapisz());
+		byte[] b = File.ReadAllBytes(Plik("a.fet"));
+		File.WriteAllBytes(Plik("b.fet"), b.Take(b.Length - 80).ToArray());
+		Ui.On("MessageBox", DialogResult.OK);
+		Otworz(Plik("b.fet"));
+		Assert.StartsWith(": Błąd przy odczycie", Ui.Messages.Single());
+		Assert.Equal("", Projekt.m_fileName);
+		Assert.Empty(Projekt.obrazy);
+		Assert.Empty(Projekt.sterowniki);
+		Assert.Equal("Nowy", Tree.Nodes[0].Text);
+	}
+
+	[Fact]
 	public void Import_lines_are_split_by_the_separators_and_typed_by_the_first_matching_range()
 	{
 		ImportPropClass ip = new ImportPropClass();

@@ -240,12 +240,13 @@ namespace DaldaVo
 				fileName = m_fileName;
 			}
 
+			Stream s=null;
 			try
 			{
 				// File.Open with FileMode.Create truncates an existing file before anything is
 				// written, so an exception midway leaves a partial file on disk and the previous
 				// contents are lost.
-				Stream s=File.Open(fileName, FileMode.Create);			
+				s=File.Open(fileName, FileMode.Create);			
 				BinaryWriter  w = new BinaryWriter( s );
 
 				/// uaktualnij wersję
@@ -291,8 +292,7 @@ namespace DaldaVo
 
 				w.Write(czas_podswietlania);
 
-				// The stream is closed only on success; when an exception is thrown it stays open
-				// until finalization.
+				// On an exception the stream is closed in finally below.
 				s.Close();            
 		
 				// The new name is kept only after a complete write, so a cancelled or failed Save
@@ -304,6 +304,10 @@ namespace DaldaVo
 				MessageBox.Show("Błąd przy zapisie\n" + ex.ToString());
 				return false;
 			}
+			finally
+			{
+				if(s!=null) s.Close();
+			}
 
             // The changed flag is cleared only when the save succeeds; every early return false
             // leaves it set.
@@ -314,9 +318,10 @@ namespace DaldaVo
 		/// wczytuje zawartość projektu z pliku
 		public void CzytajProjekt(string filename, FormDaldaVo Tform)
 		{
+			Stream s=null;
 			try
 			{
-				Stream s=File.Open(filename, FileMode.Open);			
+				s=File.Open(filename, FileMode.Open);			
 				BinaryReader  r = new BinaryReader( s );
 				
 				// The fields are read in the order ZapiszProjekt writes them; fields added in
@@ -412,6 +417,13 @@ namespace DaldaVo
 			catch(Exception ex)
 			{
 				MessageBox.Show("Błąd przy odczycie\n" + ex.ToString());
+				// Once the file is open, reading overwrites the project, so a half-read project
+				// gives way to a new empty one.
+				if(s!=null) inicjujProjekt();
+			}
+			finally
+			{
+				if(s!=null) s.Close();
 			}
 		}
         /// ustawia flagę informującą o zmianach w projekcie
