@@ -75,6 +75,12 @@ public class DaldaVoPageTests : DaldaVoFixture
 		Assert.False(s.obraz.GetLinia(2).widoczna);
 		Assert.Equal(0, s.obraz.GetLinia(2).pktWid);
 		Assert.Equal(0, Ui.Pending);
+		Kursor(s, 3, 6);
+		int start = s.richTextBox1.SelectionStart;
+		Kursor(s, 3, 2);
+		s.richTextBox1.SelectionLength = 6;
+		Ui.Call(s, "richTextBox1_MouseUp", s.richTextBox1, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+		Assert.Equal(start, s.richTextBox1.SelectionStart);
 	}
 
 	[Fact]
@@ -185,6 +191,15 @@ public class DaldaVoPageTests : DaldaVoFixture
 		Ui.On("Print", DialogResult.OK);
 		Ui.Click(f, "menuDrukuj");
 		Assert.Equal(0, Ui.Pending);
+	}
+
+	[Fact]
+	public void Typing_on_a_new_page_starts_after_the_line_header()
+	{
+		TobrazPage s = DodajObraz();
+		Ui.Call(s, "richTextBox1_KeyPress", s.richTextBox1, new KeyPressEventArgs('a'));
+		s.richTextBox1.SelectedText = "a";
+		Assert.Equal("{L01} a", s.richTextBox1.Lines[0]);
 	}
 
 	[Fact]

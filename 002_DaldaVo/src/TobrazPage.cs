@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.Drawing.Text;
 using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 
 namespace DaldaVo
 {
@@ -204,9 +205,8 @@ namespace DaldaVo
 				}
 			}
 			this.richTextBox1.SelectedText = tmp;
-			// Column 5 is the space at the end of the 6-character header, so the caret starts just
-			// before the first editable column of line 0.
-			this.richTextBox1.SelectionStart = 5;
+			// Column 6 is the first editable column of line 0, just past the header.
+			this.richTextBox1.SelectionStart = 6;
 			this.richTextBox1.SelectionLength = 0;
 			this.richTextBox1.SelectionColor = System.Drawing.Color.Black;
      		this.richTextBox1.ForeColor = System.Drawing.Color.Black;
@@ -1158,13 +1158,18 @@ namespace DaldaVo
 				else if (formats[i] == "daldaVoobj")
 				{
 					TobjType d = (TobjType)v.GetData("daldaVoobj");
+					// Each paste places its own copy, so the copied object and earlier pastes keep
+					// their place.
+					MemoryStream kopia = new MemoryStream();
+					BinaryFormatter bf = new BinaryFormatter();
+					bf.Serialize(kopia, d);
+					kopia.Position = 0;
+					d = (TobjType)bf.Deserialize(kopia);
 					Tobj o = d.TobjValue;
 					switch (o.kod)
 					{
 						case (int)TobjType.ObjType.Tmenu:
 							Tmenu menu = (Tmenu)o;
-							// The object is placed with the same instance taken from the
-							// clipboard.
 							PutDrzwi(menu);
 							return;
 						case (int)TobjType.ObjType.Twysw:
@@ -1589,7 +1594,7 @@ namespace DaldaVo
 	        int selLen = this.richTextBox1.SelectionLength;
 			if (x < 6)
 			{
-				this.richTextBox1.SelectionStart = 6;
+				this.richTextBox1.SelectionStart += (6 - x);
 				this.richTextBox1.SelectionLength = 0;
 			    this.richTextBox1.SelectionColor = System.Drawing.Color.Black;
 				return;
