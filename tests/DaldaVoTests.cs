@@ -381,6 +381,21 @@ public class DaldaVoTests : DaldaVoFixture
 	}
 
 	[Fact]
+	public void Function_keys_of_a_four_line_project_show_their_functions()
+	{
+		Ui.Click(f, "menuS20");
+		DodajObraz();
+		Tabs.SelectedTab = Ui.Get<TabPage>(f, "tabPage4");
+		ListView lv = Ui.Get<ListView>(f, "listView2");
+		lv.Items[2].Selected = true;
+		Przycisk("Klawisz F2", "buttonDodaj");
+		Funkcja(1, 0);
+		Ok("Klawisz F2");
+		Ui.Call(f, "listView2_DoubleClick", lv, EventArgs.Empty);
+		Assert.Equal("obraz (Obraz1)", lv.Items[2].SubItems[1].Text);
+	}
+
+	[Fact]
 	public void Points_are_added_changed_and_deleted_on_the_controller_tab()
 	{
 		TsterownikPage st = DodajSterownik();
@@ -508,6 +523,25 @@ public class DaldaVoTests : DaldaVoFixture
 		Ui.On("MessageBox", DialogResult.OK);
 		Ui.Click(f, "menuDrukuj");
 		Assert.Equal("DaldaVo - drukowanie: Nie zaznaczono obiektów do drukowania", Ui.Messages.Single());
+	}
+
+	[Fact]
+	public void Print_with_the_project_header_numbers_the_pages_one_after_another()
+	{
+		DodajObraz();
+		System.Drawing.Printing.PrintDocument doc = Ui.Get<System.Drawing.Printing.PrintDocument>(f, "printDocument1");
+		doc.PrintController = new System.Drawing.Printing.PreviewPrintController();
+		var numery = new System.Collections.Generic.List<int>();
+		doc.QueryPageSettings += (o, e) => numery.Add(Ui.Get<int>(f, "printStrona") + 1);
+		Ok("Drukowanie", w =>
+		{
+			((FormDruk)w).checkedListBox1.SetItemChecked(0, true);
+			((FormDruk)w).checkBoxOsobneStrony.Checked = true;
+			((FormDruk)w).checkBoxProjekt.Checked = true;
+		});
+		Ui.On("Print", DialogResult.OK);
+		Ui.Click(f, "menuDrukuj");
+		Assert.Equal(new[] { 1, 2 }, numery);
 	}
 
 	[Fact]

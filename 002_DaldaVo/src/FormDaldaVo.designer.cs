@@ -1378,12 +1378,12 @@ namespace DaldaVo {
             // openFileDialog1
             // 
             this.openFileDialog1.DefaultExt = "fet";
-            this.openFileDialog1.Filter = "\"Pliki edytora terminali|*.fet|Wszystkie pliki|*.*\"";
+            this.openFileDialog1.Filter = "Pliki edytora terminali|*.fet|Wszystkie pliki|*.*";
             // 
             // openFileDialog2
             // 
             this.openFileDialog2.DefaultExt = "adr";
-            this.openFileDialog2.Filter = "\"Pliki adresowy|*.adr|Wszystkie pliki|*.*\"";
+            this.openFileDialog2.Filter = "Pliki adresowy|*.adr|Wszystkie pliki|*.*";
             this.openFileDialog2.Title = "Otwórz plik adresowy punktów";
             // 
             // printDialog1
@@ -2317,21 +2317,24 @@ namespace DaldaVo {
             ListViewItem item3 = new ListViewItem( _projekt.globalKeys[3].ToString() );
             ListViewItem item4 = new ListViewItem( _projekt.globalKeys[4].ToString() );
             listView2.Items.Clear();
+            ListViewItem[] items = new ListViewItem[] { item0, item1, item2, item3, item4 };
 
-            if( _projekt.typProjektu == 0 || _projekt.typProjektu == 2 || _projekt.typProjektu == 3 ) {
+            for( int k = 0; k < 5; k++ ) {
                 string funkcje = "";
-                foreach( Tfunkcja f in _projekt.globalKeys[0].funkcje ) {
+                foreach( Tfunkcja f in _projekt.globalKeys[k].funkcje ) {
                     if( funkcje.Length > 0 ) {
                         funkcje += " + ";
                     }
                     funkcje += f.ToString();
                 }
-                item0.SubItems.Add( funkcje );
+                items[k].SubItems.Add( funkcje );
+            }
+            if( _projekt.typProjektu == 0 || _projekt.typProjektu == 2 || _projekt.typProjektu == 3 ) {
                 listView2.Items.Add( item0 );
                 return;
             }
 
-            listView2.Items.AddRange( new ListViewItem[] { item0, item1, item2, item3, item4 } );
+            listView2.Items.AddRange( items );
         }
 
         private void listView2_SelectedIndexChanged(object sender, System.EventArgs e) {
@@ -2647,6 +2650,7 @@ namespace DaldaVo {
                 printList = new ArrayList();
                 printIndeks = 0;
                 printItem = 0;
+                if( printFont != null ) printFont.Dispose();
                 printFont = new Font( "Arial", 10 );
                 foreach( Titem o in print.checkedListBox1.CheckedItems ) {
                     Titem p = new Titem();
@@ -2742,7 +2746,6 @@ namespace DaldaVo {
                     }
                 }
 
-                printStrona += 2;
                 if( oddzielneStrony ) {
                     printStrona += 1;
                     ev.HasMorePages = true;
