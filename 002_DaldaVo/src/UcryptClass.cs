@@ -24,6 +24,9 @@ namespace DaldaVo
 
 		private static uint initialized;
 
+		// Prepared once, on the first call, and used by every later call.
+		private static TDES_prep_key prep_key = new TDES_prep_key();
+
 		private UcryptClass()
 		{
 		}
@@ -40,7 +43,6 @@ namespace DaldaVo
 
 		public static void CrUtil_Get_random_block(ref byte[] block)
 		{
-			TDES_prep_key prep_key = new TDES_prep_key();
 			byte[] key = new byte[8]
 			{
 				0,

@@ -8,7 +8,7 @@ namespace DaldaVo
 	public class Xexception : Exception
 	{
 		private string text;
-		public Xexception(String str)
+		public Xexception(String str) : base(str)
 		{
 			text=str;
 		}
