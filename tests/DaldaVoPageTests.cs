@@ -75,6 +75,12 @@ public class DaldaVoPageTests : DaldaVoFixture
 		Assert.False(s.obraz.GetLinia(2).widoczna);
 		Assert.Equal(0, s.obraz.GetLinia(2).pktWid);
 		Assert.Equal(0, Ui.Pending);
+		Kursor(s, 3, 6);
+		int start = s.richTextBox1.SelectionStart;
+		Kursor(s, 3, 2);
+		s.richTextBox1.SelectionLength = 6;
+		Ui.Call(s, "richTextBox1_MouseUp", s.richTextBox1, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+		Assert.Equal(start, s.richTextBox1.SelectionStart);
 	}
 
 	[Fact]
@@ -163,6 +169,37 @@ public class DaldaVoPageTests : DaldaVoFixture
 		Ui.Click(f, "menuItemZnak3");
 		Tznak z = (Tznak)Obiekty(s).Cast<Tobj>().Single();
 		Assert.Equal(new[] { 3, 6, 0, 1 }, new[] { z.nrz, z.x, z.y, z.rozmiar });
+	}
+
+	[Fact]
+	public void A_special_character_past_the_display_width_compiles_and_prints()
+	{
+		TobrazPage s = DodajObraz();
+		s.checkBoxStartowy.Checked = true;
+		Kursor(s, 0, 6);
+		s.richTextBox1.SelectedText = new string('a', 16);
+		Ui.Click(f, "menuItemZnak3");
+		Assert.Equal(22, ((Tobj)Obiekty(s)[0]).x);
+		Projekt.m_fileName = Plik("z.fet");
+		Ui.On("MessageBox", DialogResult.OK);
+		Kompiluj();
+		Assert.Empty(Ui.Messages);
+		Assert.True(File.Exists(Plik("z.obr")));
+		Ui.Reset();
+		Ui.Get<System.Drawing.Printing.PrintDocument>(f, "printDocument1").PrintController = new System.Drawing.Printing.PreviewPrintController();
+		Ok("Drukowanie", w => ((FormDruk)w).checkedListBox1.SetItemChecked(0, true));
+		Ui.On("Print", DialogResult.OK);
+		Ui.Click(f, "menuDrukuj");
+		Assert.Equal(0, Ui.Pending);
+	}
+
+	[Fact]
+	public void Typing_on_a_new_page_starts_after_the_line_header()
+	{
+		TobrazPage s = DodajObraz();
+		Ui.Call(s, "richTextBox1_KeyPress", s.richTextBox1, new KeyPressEventArgs('a'));
+		s.richTextBox1.SelectedText = "a";
+		Assert.Equal("{L01} a", s.richTextBox1.Lines[0]);
 	}
 
 	[Fact]

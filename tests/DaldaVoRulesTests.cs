@@ -73,6 +73,24 @@ public class DaldaVoRulesTests : DaldaVoFixture
 	}
 
 	[Fact]
+	public void Open_of_a_cut_off_file_shows_the_error_and_leaves_a_new_project()
+	{
+		DodajSterownik();
+		DodajObraz();
+		Projekt.m_fileName = Plik("a.fet");
+		Assert.True(Zapisz());
+		byte[] b = File.ReadAllBytes(Plik("a.fet"));
+		File.WriteAllBytes(Plik("b.fet"), b.Take(b.Length - 80).ToArray());
+		Ui.On("MessageBox", DialogResult.OK);
+		Otworz(Plik("b.fet"));
+		Assert.StartsWith(": Błąd przy odczycie", Ui.Messages.Single());
+		Assert.Equal("", Projekt.m_fileName);
+		Assert.Empty(Projekt.obrazy);
+		Assert.Empty(Projekt.sterowniki);
+		Assert.Equal("Nowy", Tree.Nodes[0].Text);
+	}
+
+	[Fact]
 	public void Import_lines_are_split_by_the_separators_and_typed_by_the_first_matching_range()
 	{
 		ImportPropClass ip = new ImportPropClass();
@@ -121,10 +139,21 @@ public class DaldaVoRulesTests : DaldaVoFixture
 		Assert.Equal(1, b[linia + 19]);
 		int obj = BitConverter.ToUInt16(b, linia + 20);
 		Assert.Equal(new byte[] { 1, 0, 1, 0, 3 }, b.Skip(obj).Take(5));
+		int pusta = BitConverter.ToUInt16(b, obraz + 5 + 4);
+		Assert.Equal(new byte[] { 0, 0, 0 }, b.Skip(pusta).Take(3));
 		int dane = BitConverter.ToUInt16(b, 76);
 		int punkty = BitConverter.ToUInt16(b, dane + 2);
 		Assert.Equal(7, b[punkty]);
 		Assert.Equal(5, BitConverter.ToUInt16(b, punkty + 1));
+	}
+
+	[Fact]
+	public void A_line_with_one_typed_character_counts_as_used()
+	{
+		TobrazPage s = DodajObraz();
+		Kursor(s, 4, 6);
+		s.richTextBox1.SelectedText = "a";
+		Assert.Equal(5, s.GetLineCnt());
 	}
 
 	[Fact]

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.Drawing.Text;
 using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 
 namespace DaldaVo
 {
@@ -204,9 +205,8 @@ namespace DaldaVo
 				}
 			}
 			this.richTextBox1.SelectedText = tmp;
-			// Column 5 is the space at the end of the 6-character header, so the caret starts just
-			// before the first editable column of line 0.
-			this.richTextBox1.SelectionStart = 5;
+			// Column 6 is the first editable column of line 0, just past the header.
+			this.richTextBox1.SelectionStart = 6;
 			this.richTextBox1.SelectionLength = 0;
 			this.richTextBox1.SelectionColor = System.Drawing.Color.Black;
      		this.richTextBox1.ForeColor = System.Drawing.Color.Black;
@@ -392,8 +392,11 @@ namespace DaldaVo
 				{
 					Tznak z = (Tznak)o;
 					// z.x is a box column including the header, so z.x - 6 is its index in ret; a
-					// column at or beyond maxCnt + 6 falls outside the array.
-					ret[z.x - 6] = (char)(15 + z.nrz);
+					// column at or beyond maxCnt + 6 falls outside the array and is left out.
+					if (z.x - 6 < maxCnt)
+					{
+						ret[z.x - 6] = (char)(15 + z.nrz);
+					}
 				}
 			}
 			return ret;
@@ -431,7 +434,10 @@ namespace DaldaVo
 				if (o.kod == (int)TobjType.ObjType.Tznak)
 				{
 					Tznak z = (Tznak)o;
-					ret[z.x - 6] = (char)(15 + z.nrz);
+					if (z.x < 22)
+					{
+						ret[z.x - 6] = (char)(15 + z.nrz);
+					}
 				}
 				else
 				{
@@ -731,7 +737,7 @@ namespace DaldaVo
 
 		/// <summary>
 		/// Returns the number of lines in use: one more than the higher of the last line with any
-		/// object and the last line longer than 7 characters, e.g. text up to line 10 gives 11.
+		/// object and the last line longer than 6 characters, e.g. text up to line 10 gives 11.
 		/// </summary>
 		public int GetLineCnt()
 		{
@@ -758,9 +764,8 @@ namespace DaldaVo
 	  		// range.
 	  		for (int j = 0; j < 96; j++)
 			{
-				// A length over 7 means text beyond the 6-character header; a line with only one
-				// typed character does not count.
-				if (lines[j].Length > 7)
+				// A length over 6 means text beyond the 6-character header.
+				if (lines[j].Length > 6)
 				{
 					linlen = j;
 				}
@@ -1153,13 +1158,18 @@ namespace DaldaVo
 				else if (formats[i] == "daldaVoobj")
 				{
 					TobjType d = (TobjType)v.GetData("daldaVoobj");
+					// Each paste places its own copy, so the copied object and earlier pastes keep
+					// their place.
+					MemoryStream kopia = new MemoryStream();
+					BinaryFormatter bf = new BinaryFormatter();
+					bf.Serialize(kopia, d);
+					kopia.Position = 0;
+					d = (TobjType)bf.Deserialize(kopia);
 					Tobj o = d.TobjValue;
 					switch (o.kod)
 					{
 						case (int)TobjType.ObjType.Tmenu:
 							Tmenu menu = (Tmenu)o;
-							// The object is placed with the same instance taken from the
-							// clipboard.
 							PutDrzwi(menu);
 							return;
 						case (int)TobjType.ObjType.Twysw:
@@ -1584,7 +1594,7 @@ namespace DaldaVo
 	        int selLen = this.richTextBox1.SelectionLength;
 			if (x < 6)
 			{
-				this.richTextBox1.SelectionStart = 6;
+				this.richTextBox1.SelectionStart += (6 - x);
 				this.richTextBox1.SelectionLength = 0;
 			    this.richTextBox1.SelectionColor = System.Drawing.Color.Black;
 				return;
