@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DaldaVo;
+using Microsoft.Win32;
 using Xunit;
 
 /// <summary>
@@ -75,7 +76,17 @@ public class DaldaVoRulesTests : DaldaVoFixture
 	[Fact]
 	public void Import_lines_are_split_by_the_separators_and_typed_by_the_first_matching_range()
 	{
+		string klucz = "software\\Draviza\\DaldaVo\\Settings";
+		RegistryKey k = Registry.CurrentUser.CreateSubKey(klucz);
+		var stare = k.GetValueNames().ToDictionary(n => n, n => k.GetValue(n));
+		Array.ForEach(k.GetValueNames(), k.DeleteValue);
 		ImportPropClass ip = new ImportPropClass();
+		ip.load();
+		k = Registry.CurrentUser.CreateSubKey(klucz);
+		foreach (var v in stare)
+		{
+			k.SetValue(v.Key, v.Value);
+		}
 		Tpunkt p = ip.string2punkt("  T1 \t\t 4010  opis ");
 		Assert.Equal(new object[] { "T1", 4010, 3, "", 1 }, new object[] { p.Nazwa, p.adres, p.typ, p.opis, p.cykl });
 		Assert.Equal(new[] { 0, 1, 2 }, new[] { "B 3000", "F 7255", "A 63" }.Select(x => ip.string2punkt(x).typ));
@@ -95,6 +106,8 @@ public class DaldaVoRulesTests : DaldaVoFixture
 		Assert.Equal(3, ip.string2punkt("P;o;10").typ);
 		Assert.Equal(3, ip.string2punkt("P;o;FA0").typ);
 		Assert.Null(ip.string2punkt("P;o"));
+		ip.strZakresAdrWea = "100, 200";
+		Assert.Equal(2, ip.string2punkt("P;o;C8").typ);
 	}
 
 	[Fact]

@@ -474,6 +474,8 @@ public class DaldaVoTests : DaldaVoFixture
 				Ui.Get<ComboBox>(w, "comboBoxFormat").SelectedIndex = 2;
 			});
 			Ui.Click(f, "menuFromAutograf");
+			// store closes its handle of the key, and on Mono that ends every open handle of it.
+			k = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("software\\Draviza\\DaldaVo\\Settings");
 			Assert.Equal(";", k.GetValue("Separatory"));
 			File.WriteAllLines(Plik("a.adr"), new[] { "7005;T1", "4010;R1", "1234;X", "zle" });
 			Ok("Wybór sterownika", w => ((FormSterSel)w).listBoxSter.SelectedIndex = 1);

@@ -44,16 +44,16 @@ namespace DaldaVo
 			RegistryKey r = Registry.CurrentUser;
 			try
 			{
-				// CreateSubKey creates the key on first run, so the empty defaults below apply to
-				// a new user.
-				RegistryKey k = r.CreateSubKey(w);
+				// CreateSubKey creates the key on first run, so the constructor's values below
+				// apply to a new user.
+				using (RegistryKey k = r.CreateSubKey(w))
 				if (k != null)
 					{
 					 strSepatatory=(String)k.GetValue("Separatory", "");
-					 strZakresAdrWeb=(String)k.GetValue("ZakresyWeb", "");
-					 strZakresAdrFlagi=(String)k.GetValue("ZakresyFlagi", "");
-					 strZakresAdrWea=(String)k.GetValue("ZakresyWea", "");
-					 strZakresAdrRej=(String)k.GetValue("ZakresyRej", "");
+					 strZakresAdrWeb=(String)k.GetValue("ZakresyWeb", strZakresAdrWeb);
+					 strZakresAdrFlagi=(String)k.GetValue("ZakresyFlagi", strZakresAdrFlagi);
+					 strZakresAdrWea=(String)k.GetValue("ZakresyWea", strZakresAdrWea);
+					 strZakresAdrRej=(String)k.GetValue("ZakresyRej", strZakresAdrRej);
 					
 					 nazwaKolumna=(Int32)k.GetValue("Kolumna nazwy", 1);
 					 adrKolumna=(Int32)k.GetValue("Kolumna adresu", 2);
@@ -96,7 +96,7 @@ namespace DaldaVo
 			if (onOpis)
 				onOpisInt=1;
 			k.SetValue("Opis", onOpisInt);
-			
+			k.Close();
 		}
 
 		private string usunWielokrotneTabulacje(string line)
@@ -233,7 +233,7 @@ namespace DaldaVo
 			{
 				try
 				{
-					Int32 num = Convert.ToInt32(str,10);
+					Int32 num = Convert.ToInt32(str.Trim(),10);
 					if (num == w)
 						return true;
 				}
