@@ -541,6 +541,17 @@ public class DaldaVoTests : DaldaVoFixture
 			((FormProjProp)w).comboBoxPktEnb.SelectedItem = Projekt.GetPktFromID(0);
 			((FormProjProp)w).comboBoxObrazPkt.SelectedItem = Projekt.GetPktFromID(1);
 		};
+		bool edytuj = false;
+		Ok("Własności projektu:", w =>
+		{
+			wpisz(w, "pół");
+			edytuj = Ui.Get<Button>(w, "buttonEditPkt2").Enabled;
+		});
+		Ui.On("MessageBox", DialogResult.OK);
+		Ui.On("Własności projektu:", DialogResult.Cancel);
+		Ui.Click(f, "menuProjektWlasciwosci");
+		Assert.True(edytuj);
+		Assert.Equal("Nowy", Projekt.nazwaProjektu);
 		Ok("Własności projektu:", w => wpisz(w, "pół"));
 		Ui.On("MessageBox", DialogResult.OK);
 		Ok("Własności projektu:", w => wpisz(w, "30"));

@@ -484,6 +484,7 @@ namespace DaldaVo
 			{
 				Tpunkt p=(Tpunkt)comboBoxObrazPkt.Items[i];
 				pktObraz = p.ID;
+				buttonEditPkt2.Enabled=true;
 			}
 		}
 
@@ -581,13 +582,10 @@ namespace DaldaVo
 		private void buttonOK_Click(object sender, System.EventArgs e)
 		{
 			// kod na zamkniecie okna - zapamattanie wartosci
-			projekt.nazwaProjektu=textBoxNazwa.Text;
-			projekt.wykonal=textBoxWykonal.Text;
-			projekt.opis=textBoxOpis.Text;
 			try
 			{
-				// Name, author and description are already written to the project at this point,
-				// so they stay changed even when this parse fails and the dialog remains open.
+				// Name, author and description are written to the project only after this parse,
+				// so a failed parse changes nothing and the dialog remains open.
 				projekt.czas_podswietlania=Convert.ToInt32(textBoxLight.Text,10);			
 			}
 			catch
@@ -595,6 +593,9 @@ namespace DaldaVo
 				MessageBox.Show("Zła wartość parametru - musi być liczbą","Czas podświetlania");
 				return;
 			}
+			projekt.nazwaProjektu=textBoxNazwa.Text;
+			projekt.wykonal=textBoxWykonal.Text;
+			projekt.opis=textBoxOpis.Text;
 
 			// The dialog closes with OK only when the backlight time parsed as a base-10 integer.
 			// Any other text, including a value too large for an int, ends in the catch above.
