@@ -297,6 +297,7 @@ namespace DaldaVo
 					{
 						Bitmap bmp = (Bitmap)ido.GetData(DataFormats.Bitmap);
 						int nr = FindBitmap(bmp);
+						bmp.Dispose();
 						if(nr>0 && nr<9)
 						{
 							oznaczenie +="{";

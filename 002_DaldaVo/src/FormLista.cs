@@ -278,6 +278,7 @@ namespace DaldaVo
 				}
 				listBoxLista.Items.Add (elem);
 			}
+			form.Dispose();
 		}
 
 		private void buttonZmien_Click(object sender, EventArgs e)
@@ -314,6 +315,7 @@ namespace DaldaVo
 				listBoxLista.Items.Remove(elem);
 				listBoxLista.Items.Insert (index, elem);
 			}
+			form.Dispose();
 		}
 
 		private void buttonUsun_Click(object sender, EventArgs e)
