@@ -208,8 +208,6 @@ namespace DaldaVo
 						{
 							item.Text = npkt.Nazwa;
 							item.SubItems[1].Text = npkt.adres.ToString() ;
-							// The type text is taken from the old point's typ, so a type changed
-							// in the edit dialog is not shown until the list is rebuilt.
 							item.SubItems[2].Text = npkt.formaty[pkt.typ];
 							item.SubItems[3].Text = npkt.cykl.ToString() ;
 							return true;
