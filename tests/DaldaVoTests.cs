@@ -489,6 +489,8 @@ public class DaldaVoTests : DaldaVoFixture
 				Ui.Get<ComboBox>(w, "comboBoxFormat").SelectedIndex = 2;
 			});
 			Ui.Click(f, "menuFromAutograf");
+			// store closes its handle of the key, and on Mono that ends every open handle of it.
+			k = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("software\\Draviza\\DaldaVo\\Settings");
 			Assert.Equal(";", k.GetValue("Separatory"));
 			File.WriteAllLines(Plik("a.adr"), new[] { "7005;T1", "4010;R1", "1234;X", "zle" });
 			Ok("Wybór sterownika", w => ((FormSterSel)w).listBoxSter.SelectedIndex = 1);
@@ -573,6 +575,17 @@ public class DaldaVoTests : DaldaVoFixture
 			((FormProjProp)w).comboBoxPktEnb.SelectedItem = Projekt.GetPktFromID(0);
 			((FormProjProp)w).comboBoxObrazPkt.SelectedItem = Projekt.GetPktFromID(1);
 		};
+		bool edytuj = false;
+		Ok("Własności projektu:", w =>
+		{
+			wpisz(w, "pół");
+			edytuj = Ui.Get<Button>(w, "buttonEditPkt2").Enabled;
+		});
+		Ui.On("MessageBox", DialogResult.OK);
+		Ui.On("Własności projektu:", DialogResult.Cancel);
+		Ui.Click(f, "menuProjektWlasciwosci");
+		Assert.True(edytuj);
+		Assert.Equal("Nowy", Projekt.nazwaProjektu);
 		Ok("Własności projektu:", w => wpisz(w, "pół"));
 		Ui.On("MessageBox", DialogResult.OK);
 		Ok("Własności projektu:", w => wpisz(w, "30"));
