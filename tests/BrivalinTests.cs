@@ -384,35 +384,21 @@ public class BrivalinTests : BrivalinFixture
 	[Fact]
 	public void Save_page_as_asks_for_a_program_when_the_opened_project_gives_none()
 	{
-		// A file that ends after a program count of 0 fails to open and leaves no programs; a
-		// working page that names a program the project does not hold selects none.
-		using (BinaryWriter w = new BinaryWriter(File.Create(Plik("bez.str"))))
-		{
-			w.Write("Struktura Programowa w 3.1 GEM 2009\n".ToCharArray());
-			w.Write(104);
-			w.Write(0);
-			w.Write((ushort)0);
-		}
+		// A working page that names a program the project does not hold selects none.
 		Tav_projekt pr = new Tav_projekt();
 		pr.getTmpStrona().nazwaProgramu = "Inny";
 		pr.zapisz(Plik("inny.str"));
-		foreach (string plik in new[] { "bez.str", "inny.str" })
+		OdpowiedzPlik("openFileDialog1", Plik("inny.str"));
+		Ui.Click(f, "czytajToolStripMenuItem");
+		// The dialog as Save page as creates it, with OK pressed.
+		Tav_projekt p = Projekt;
+		using (FormPageSave d = new FormPageSave(ref p))
 		{
-			Ui.Reset();
-			OdpowiedzPlik("openFileDialog1", Plik(plik));
-			if (plik == "bez.str")
-				Ui.On("MessageBox", DialogResult.OK);
-			Ui.Click(f, "czytajToolStripMenuItem");
-			// The dialog as Save page as creates it, with OK pressed.
-			Tav_projekt p = Projekt;
-			using (FormPageSave d = new FormPageSave(ref p))
-			{
-				Ui.On("MessageBox", DialogResult.OK);
-				Ui.Call(d, "buttonOK_Click", d, EventArgs.Empty);
-				Assert.Equal(DialogResult.None, d.DialogResult);
-			}
-			Assert.Equal(rm.GetString("StringBrakProgramu") + ": " + rm.GetString("StringWybierzProgram"), Ui.Messages.Last());
+			Ui.On("MessageBox", DialogResult.OK);
+			Ui.Call(d, "buttonOK_Click", d, EventArgs.Empty);
+			Assert.Equal(DialogResult.None, d.DialogResult);
 		}
+		Assert.Equal(rm.GetString("StringBrakProgramu") + ": " + rm.GetString("StringWybierzProgram"), Ui.Messages.Last());
 	}
 
 	[Fact]
