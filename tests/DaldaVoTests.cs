@@ -364,7 +364,7 @@ public class DaldaVoTests : DaldaVoFixture
 	}
 
 	[Fact]
-	public void Global_key_gets_its_functions_from_FormKlawisz()
+	public void Global_keys_get_their_functions_from_FormKlawisz()
 	{
 		DodajObraz();
 		Tabs.SelectedTab = Ui.Get<TabPage>(f, "tabPage4");
@@ -378,15 +378,11 @@ public class DaldaVoTests : DaldaVoFixture
 		Assert.Equal(1, fn.funkcja);
 		Assert.Equal(0, fn.argument);
 		Assert.Equal("obraz (Obraz1)", Ui.Get<ListView>(f, "listView2").Items[0].SubItems[1].Text);
-	}
 
-	[Fact]
-	public void Function_keys_of_a_four_line_project_show_their_functions()
-	{
+		// A four-line project with F1-F4 lists those keys with their functions too.
 		Ui.Click(f, "menuS20");
 		DodajObraz();
-		Tabs.SelectedTab = Ui.Get<TabPage>(f, "tabPage4");
-		ListView lv = Ui.Get<ListView>(f, "listView2");
+		lv = Ui.Get<ListView>(f, "listView2");
 		lv.Items[2].Selected = true;
 		Przycisk("Klawisz F2", "buttonDodaj");
 		Funkcja(1, 0);
