@@ -186,6 +186,7 @@ public class BrivalinTests : BrivalinFixture
 		Ui.On("MessageBox", DialogResult.OK);
 		Assert.True(new Form1().IsDisposed);
 		typeof(Form1).Assembly.EntryPoint.Invoke(null, null);
+		Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
 		Assert.Equal(2, Ui.Messages.Count(m => m.Contains("brivalin.lib")));
 	}
 
