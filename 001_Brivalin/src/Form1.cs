@@ -423,7 +423,7 @@ namespace Brivalin
             if (e.KeyCode == Keys.F1)
             {
                 HelpNavigator helpNavigator = HelpNavigator.Index;
-                Help.ShowHelp(this, "Autograf3.chm", helpNavigator, (object)"Projekt");
+                Help.ShowHelp(this, "Autograf3.chm", helpNavigator, "Projekt");
             }
             upadateEditMenu(); 
         }
@@ -1717,7 +1717,7 @@ namespace Brivalin
                         adrs.staly = true;
                         adrs.enb_auto = false;
                         adrs.automatyczny = false;
-                        AdresySystemowe.Add((Tav_AdresClass)adrs);
+                        AdresySystemowe.Add(adrs);
                     }
                 }
             }
@@ -2754,7 +2754,7 @@ namespace Brivalin
         private void zawartośćPomocyToolStripMenuItem_Click(object sender, EventArgs e)
         {
             HelpNavigator helpNavigator = HelpNavigator.TableOfContents;
-            Help.ShowHelp(this, "Autograf3.chm", helpNavigator, (object)"Projekt");
+            Help.ShowHelp(this, "Autograf3.chm", helpNavigator, "Projekt");
         }
 
         private void oProgramieToolStripMenuItem_Click(object sender, EventArgs e)
