@@ -584,7 +584,7 @@ namespace Brivalin {
 
                                     // Each port entry is three bytes: type, then the value low
                                     // byte, then the high byte.
-                                    wynik[idx] = (byte)aadr.typ;
+                                    wynik[idx] = aadr.typ;
                                     idx++;
                                     wynik[idx] = (byte)(aadr.war & 0xFF);
                                     idx++;

@@ -71,7 +71,7 @@ namespace Brivalin
 			px=0;
 			py=0;
 			selected=false;
-			adnotacja=(string)"";
+			adnotacja="";
 		}//konstruktor
 
 		/// <summary>
@@ -170,7 +170,7 @@ namespace Brivalin
 			{
 				Tav_Port p=new Tav_Port();
 				p.czytaj(r,wersja);
-				plist.Add((Tav_Port)p);
+				plist.Add(p);
 			}//for i
 		}//metoda
 
@@ -302,7 +302,7 @@ namespace Brivalin
 				{
 					return false;
 				}
-				plist.Add((Tav_Port)p);
+				plist.Add(p);
 			}
 
 			// After the pcount ports the next node must close the blok element. Leftover ports or
@@ -710,7 +710,7 @@ namespace Brivalin
 			this.ry++;
 			this.ilep++;
 
-			plist.Add((Tav_Port)port);
+			plist.Add(port);
 
 			// The rectangle is taken after growing, so it covers the new port row.
 			return this.getRectangle(1);

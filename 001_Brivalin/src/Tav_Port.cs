@@ -150,7 +150,7 @@ namespace Brivalin
                 rect = new Rectangle(ox-35/zoom, oy - 8/zoom, 4 * za, zb);
             }
 
-            graphic.DrawString((string)pn, czc, bp, new RectangleF((float)rect.X, (float)rect.Y, (float)rect.Width, (float)rect.Height), format);
+            graphic.DrawString(pn, czc, bp, new RectangleF(rect.X, rect.Y, rect.Width, rect.Height), format);
             bp.Dispose();
             pen.Dispose();
             czc.Dispose();

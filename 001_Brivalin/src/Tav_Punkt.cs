@@ -279,7 +279,7 @@ namespace Brivalin
             int siatkaX = 8/zoom;	// rozstaw punktów siatki
             int siatkaY = 19/zoom;	// rozstaw punktów siatki
 			Pen pen = new Pen( kolor);
-    		Font font = new Font("Arial", (float)(10/zoom), GraphicsUnit.Pixel);
+    		Font font = new Font("Arial", 10/zoom, GraphicsUnit.Pixel);
 			Rectangle rect;
 			int tx, ty;
             int x = (px/8) * siatkaX - bazaX;

@@ -147,7 +147,7 @@ namespace Brivalin
 		/// </summary>
 		public void czytaj2(System.IO.BinaryReader r, int wersja)
 		{
-			int ileBlokow = (int)r.ReadUInt16();
+			int ileBlokow = r.ReadUInt16();
 			for (int i = 0; i < ileBlokow; i++)
 			{
 				Tav_BlokDef blok = new Tav_BlokDef();
@@ -156,7 +156,7 @@ namespace Brivalin
 			}
 
 			
-			int ileDrutow = (int)r.ReadUInt16();
+			int ileDrutow = r.ReadUInt16();
 			for (int i = 0; i < ileDrutow; i++)
 			{
 				Tav_Drut drut = new Tav_Drut();
@@ -165,7 +165,7 @@ namespace Brivalin
 			}
 
 			
-			int ilePunktow = (int)r.ReadUInt16();
+			int ilePunktow = r.ReadUInt16();
 			for (int i = 0; i < ilePunktow; i++)
 			{
 				Tav_Punkt punkt = new Tav_Punkt();
@@ -173,7 +173,7 @@ namespace Brivalin
 				ListaStrPkt.Add(punkt);
 			}
 
-			int ileAdnotacji = (int)r.ReadUInt16();
+			int ileAdnotacji = r.ReadUInt16();
 			for (int i = 0; i < ileAdnotacji; i++)
 			{
 				Tav_AdnotacjaClass adnotacja = new Tav_AdnotacjaClass();
