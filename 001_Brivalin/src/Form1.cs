@@ -195,8 +195,7 @@ namespace Brivalin
                 // A failure anywhere above is shown in a message box. The field setup after the
                 // try still runs. A failure before the project is built, such as a missing library
                 // or ini file, closes the form, as a bad library or ini file does.
-                String x = e.Message;
-                MessageBox.Show(x);
+                MessageBox.Show(e.Message);
                 if (projekt == null) this.Close();
             }
 
@@ -1905,28 +1904,25 @@ namespace Brivalin
                 name = "[" + projekt.nazwaPliku.Substring(i + 1) + "]";
             }
             TreeNode NodePr = new TreeNode(name);
-            int p1 = 0;
             // Every tag is a boxed int. The handlers unbox it with (int), which needs exactly this
             // type.
-            NodePr.Tag = p1;
+            NodePr.Tag = 0;
             NodePr.ImageIndex = 0;
             NodePr.SelectedImageIndex = 0;
-            int i1 = treeView1.Nodes.Add(NodePr);
+            treeView1.Nodes.Add(NodePr);
             foreach (Tav_Prog program in projekt.getProgramList())
             {
                 TreeNode NodeP = new TreeNode(program.nazwa);
                 NodeP.ImageIndex = 1;
                 NodeP.SelectedImageIndex = 1;
-                int i2 = program.nr_prog + 5000;
-                NodeP.Tag = i2;
+                NodeP.Tag = program.nr_prog + 5000;
                 NodePr.Nodes.Add(NodeP);
                 foreach (Tav_Strona strona in program.getListaStron())
                 {
                     TreeNode NodeS = new TreeNode(strona.getNazwa());
                     NodeS.ImageIndex = 2;
                     NodeS.SelectedImageIndex = 2;
-                    int i3 = strona.nr_str + 6000;
-                    NodeS.Tag = i3;
+                    NodeS.Tag = strona.nr_str + 6000;
                     NodeP.Nodes.Add(NodeS);
                 }
             }
@@ -1934,16 +1930,14 @@ namespace Brivalin
             TreeNode NodeF = new TreeNode(rm.GetString("StringFunkcje"));
             NodeF.ImageIndex = 3;
             NodeF.SelectedImageIndex = 3;
-            int I = 3;
-            NodeF.Tag = I;
+            NodeF.Tag = 3;
             NodePr.Nodes.Add(NodeF);
             foreach (Tav_BlokDef blk in Biblioteka)
             {
                 TreeNode NodeB = new TreeNode(blk.nazwa);
                 NodeB.ImageIndex = 3;
                 NodeB.SelectedImageIndex = 3;
-                int I1 = blk.nf + 4000;
-                NodeB.Tag = I1;
+                NodeB.Tag = blk.nf + 4000;
                 NodeF.Nodes.Add(NodeB);
             }
             treeView1.EndUpdate();
@@ -2253,8 +2247,7 @@ namespace Brivalin
                                 TreeNode tn = new TreeNode(programName);
                                 tn.ImageIndex = 2;
                                 tn.SelectedImageIndex = 2;
-                                int i2 = nr + 6000;
-                                tn.Tag = i2;
+                                tn.Tag = nr + 6000;
                                 b.Nodes.Add(tn);
                                 treeView1.SelectedNode = tn;
                                 break;
