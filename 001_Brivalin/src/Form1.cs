@@ -2229,11 +2229,11 @@ namespace Brivalin
             FormPageSave f = new FormPageSave(ref projekt);
             if (f.ShowDialog() == DialogResult.OK)
             {
-                String strName = "";
                 String programName = "";
+                String strName = "";
                 bool btest;
-                btest = f.getStrona(ref strName, ref programName);
-                int nr = projekt.zapiszTmpStr(strName, programName);
+                btest = f.getStrona(ref programName, ref strName);
+                int nr = projekt.zapiszTmpStr(programName, strName);
                 // When the dialog reports a new page, a node with tag nr + 6000 is added under the
                 // node whose text matches, and is selected.
                 if (btest)
@@ -2242,9 +2242,9 @@ namespace Brivalin
                     {
                         foreach (TreeNode b in a.Nodes)
                         {
-                            if (b.Text == strName)
+                            if (b.Text == programName)
                             {
-                                TreeNode tn = new TreeNode(programName);
+                                TreeNode tn = new TreeNode(strName);
                                 tn.ImageIndex = 2;
                                 tn.SelectedImageIndex = 2;
                                 tn.Tag = nr + 6000;
