@@ -3050,15 +3050,15 @@ namespace Brivalin
 
                         for (int ia = Math.Max(0, find_last_obj - pkt.Count - b.Count); ia < adn.Count; ++ia)
                         {
-                            Tav_AdnotacjaClass aa = (Tav_AdnotacjaClass)adn[ia];
-                            if (aa.znajdz(text2find, in_ads, true))
+                            Tav_AdnotacjaClass adnot = (Tav_AdnotacjaClass)adn[ia];
+                            if (adnot.znajdz(text2find, in_ads, true))
                             {
                                 // --- znalaz³em w adnotacji
                                 projekt.otwórzStronę(str.nr_str);
-                                projekt.selectPoint(new Point(aa.getRectangle(1).X,
-                                                              aa.getRectangle(1).Y), false, 1);
-                                this.ustawPunktWidoczny(new Point(aa.getRectangle(1).X,
-                                                              aa.getRectangle(1).Y));
+                                projekt.selectPoint(new Point(adnot.getRectangle(1).X,
+                                                              adnot.getRectangle(1).Y), false, 1);
+                                this.ustawPunktWidoczny(new Point(adnot.getRectangle(1).X,
+                                                              adnot.getRectangle(1).Y));
                                 splitContainer1.Panel2.Invalidate();
                                 find_last_obj = pkt.Count + b.Count + ia + 1;
                                 find_last_str = ist;

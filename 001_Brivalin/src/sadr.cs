@@ -15,10 +15,10 @@ namespace Brivalin
             war = 0;
         }
 
-       public sadr(sadr aa)
+       public sadr(sadr adr)
         {
-            typ = aa.typ;
-            war = aa.war;
+            typ = adr.typ;
+            war = adr.war;
         }
 
 
