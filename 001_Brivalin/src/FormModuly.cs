@@ -154,9 +154,8 @@ namespace Brivalin
 			// Re-adding every item makes the list box read each item's text again after the
 			// renumbering.
 			listBoxModuly.Items.Clear();
-			foreach(ModulClass mod1a in moduly1)
+			foreach(ModulClass mod in moduly1)
 			{
-				ModulClass mod = mod1a;
 				listBoxModuly.Items.Add(mod);
 			}
 		}

@@ -895,9 +895,7 @@ namespace Brivalin
 			//bloki
 			foreach (Tav_BlokDef blok in ListaBlk)
 			{
-				int x = p.X;
-				int y = p.Y;
-				if (blok.CheckPoint(x, y, zoom) == true)
+				if (blok.CheckPoint(p.X, p.Y, zoom) == true)
 				{
 					blok.select(true);
 					// With drug, every wire touching a port of the hit block is selected and set
@@ -1347,8 +1345,7 @@ namespace Brivalin
 			{
 				if (blok.isSelected() == true)
 				{
-					int ilTmp = blok.IlePExt();
-					if (ilTmp > 0)
+					if (blok.IlePExt() > 0)
 					{
 						return true;
 					}

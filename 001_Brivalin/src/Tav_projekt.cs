@@ -127,9 +127,7 @@ namespace Brivalin
 
 		public void addSysAdres(Tav_AdresClass temp)
 		{
-			Tav_AdresClass newclass = new Tav_AdresClass();
-			newclass = temp;
-			ListaSysAdr.Add(newclass);
+			ListaSysAdr.Add(temp);
 		}
 
 		public ArrayList getAdresySys()
