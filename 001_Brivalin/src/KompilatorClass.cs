@@ -697,14 +697,14 @@ namespace Brivalin {
                        string file3 = Path.ChangeExtension(projekt1.nazwaPliku, null);
                        file3 += ".epr";
 
-                       Stream dashboardFile = File.Open(file3, FileMode.Create);
-                       BinaryWriter dbr = new BinaryWriter(dashboardFile);
+                       Stream eprPlik = File.Open(file3, FileMode.Create);
+                       BinaryWriter bw = new BinaryWriter(eprPlik);
 
                        for (int i = 0; i < idx; i++)
-                           dbr.Write(wynik[i]);
+                           bw.Write(wynik[i]);
 
-                       dbr.Close();
-                       dashboardFile.Close();
+                       bw.Close();
+                       eprPlik.Close();
         
                }
         
