@@ -232,11 +232,11 @@ namespace Brivalin
 							byte[] bb = new byte[6];
 							// Mode 1 reads 6 registers and mode 2 reads 8. The mode number is used
 							// as the transaction number.
-							int wyniks = 4064;
+							int rejestr = 4064;
 							bb[0] = (byte)SterNode;
 							bb[1] = 3;
-							bb[2] = (byte)(wyniks / 256);
-							bb[3] = (byte)(wyniks % 256);
+							bb[2] = (byte)(rejestr / 256);
+							bb[3] = (byte)(rejestr % 256);
 							bb[4] = 00;
 							bb[5] = 6;
 							m_mdbtcpip.send(bb, (short)mode);
@@ -245,11 +245,11 @@ namespace Brivalin
 						else
 						{
 							byte[] bb = new byte[6];
-							int wyniks = 6045;
+							int rejestr = 6045;
 							bb[0] = (byte)SterNode;
 							bb[1] = 3;
-							bb[2] = (byte)(wyniks / 256);
-							bb[3] = (byte)(wyniks % 256);
+							bb[2] = (byte)(rejestr / 256);
+							bb[3] = (byte)(rejestr % 256);
 							bb[4] = 0;
 							bb[5] = 8;
 							m_mdbtcpip.send(bb, (short)mode);
