@@ -149,10 +149,10 @@ namespace Brivalin
             int y;
 
 
-            int ok = 8/zoom;
+            int ox = 8/zoom;
             int oy = 19/zoom;
 
-            x = (px / 8) * ok - bazaX;
+            x = (px / 8) * ox - bazaX;
             y = (py / 19) * oy - bazaY;
 
             Pen pen = new Pen(kolor);
@@ -174,7 +174,7 @@ namespace Brivalin
             for (int i=0;i<ilelinii;i++)
             {
                 int dl = lines[i].Length;
-                Rectangle r = new Rectangle(x, y+oy*i, dl * ok, oy);
+                Rectangle r = new Rectangle(x, y+oy*i, dl * ox, oy);
                 graphic.DrawString(lines[i], f, b, r,sf);
                 SizeF siz = graphic.MeasureString(lines[i], f);
                 if (siz.Width > szerokosc) szerokosc = (int)siz.Width;
@@ -188,12 +188,12 @@ namespace Brivalin
 
         public Rectangle getRectangle(int zoom)
         {
-            int ok = 8/zoom;
+            int ox = 8/zoom;
             int oy = 19/zoom;
 
             int xmin;
             int ymin;
-            xmin = (px / 8) * ok;
+            xmin = (px / 8) * ox;
             ymin = (py / 19) * oy;
 
 
@@ -210,10 +210,10 @@ namespace Brivalin
         /// </summary>
         public void setPozycja(int x, int y, int zoom)
         {
-            int ok = 8/zoom;
+            int ox = 8/zoom;
             int oy = 19/zoom;
 
-            px = (x/ok)*8;
+            px = (x/ox)*8;
             py = (y/oy)*19;
         }
 
@@ -224,12 +224,12 @@ namespace Brivalin
 
         public bool ZaznaczRect(Rectangle rect,int zoom)
         {
-            int ok = 8/zoom;
+            int ox = 8/zoom;
             int oy = 19/zoom;
 
             int xa;
             int ya;
-            xa = (px / 8) * ok;
+            xa = (px / 8) * ox;
             ya = (py / 19) * oy;
 
 
@@ -248,12 +248,12 @@ namespace Brivalin
         /// </summary>
         public bool CheckPoint(int xc, int yc, int zoom)
         {
-            int ok = 8/zoom;
+            int ox = 8/zoom;
             int oy = 19/zoom;
 
             int xa;
             int ya;
-            xa = (px / 8) * ok;
+            xa = (px / 8) * ox;
             ya = (py / 19) * oy;
 
 
@@ -303,12 +303,12 @@ namespace Brivalin
 
         public void move(int dxc, int dyc, int zoom)
         {
-            int ok = 8/zoom;
+            int ox = 8/zoom;
             int oy = 19/zoom;
 
             // Integer division drops any part of a cell. At zoom 2, dxc 10 gives 10/4 = 2 cells
             // and px += 16, while a delta under 4 pixels moves nothing.
-            int x = dxc / ok * 8;
+            int x = dxc / ox * 8;
             int y = dyc / oy * 19;
 
             px += x;
