@@ -834,13 +834,9 @@ namespace Brivalin {
         private void kopiujTekst(ref byte[] wynik, ref int idx, string str)
         {
             // Keeps only the low 8 bits of each UTF-16 char, and writes no terminator of its own.
-            string myStr = str;
-
-            for (int i = 0; i < myStr.Length; i++)
+            for (int i = 0; i < str.Length; i++)
             {
-                char myC = myStr[i];
-
-                wynik[idx] = (byte)(myC);
+                wynik[idx] = (byte)str[i];
                 idx++;
             }
         }
