@@ -7,11 +7,11 @@ using DaldaVo;
 using Xunit;
 
 /// <summary>
-/// Issue 9, one test per item: the controller tab number after Open, a copied page's tab number,
-/// page offsets in the .obr, the .obr name, printing only after the print dialog's OK, and Cut of
-/// an object with the caret inside it.
+/// The controller tab number after Open, a copied page's tab number, page offsets in the .obr,
+/// the .obr name, printing only after the print dialog's OK, and Cut of an object with the caret
+/// inside it.
 /// </summary>
-public class DaldaVoIssue9Tests : DaldaVoFixture
+public class DaldaVoTabObrPrintCutTests : DaldaVoFixture
 {
 	[Fact]
 	public void After_open_a_controller_tab_carries_its_number_so_Add_point_reaches_it()
