@@ -1787,10 +1787,9 @@ namespace DaldaVo
 			if (cofnij.Count > 0)
 			{
 				int ind = cofnij.Count - 1;
-				// Both reader and writer names are swapped here: r writes and w reads.
 				MemoryStream s = new MemoryStream();
-				BinaryWriter r = new BinaryWriter(s);
-				zapisz(r);
+				BinaryWriter w = new BinaryWriter(s);
+				zapisz(w);
 				przywroc.Add(s);
 				while (przywroc.Count > 5)
 				{
@@ -1798,8 +1797,8 @@ namespace DaldaVo
 				}
 				s = (MemoryStream)cofnij[ind];
 				s.Position = 0;
-				BinaryReader w = new BinaryReader(s);
-				czytaj(w, true);
+				BinaryReader r = new BinaryReader(s);
+				czytaj(r, true);
 				cofnij.RemoveAt(ind);
 				PoZmianieStream = null;
 				blokujZmiany = true;
@@ -1816,8 +1815,8 @@ namespace DaldaVo
 			{
 				int ind = przywroc.Count - 1;
 				MemoryStream s = new MemoryStream();
-				BinaryWriter r = new BinaryWriter(s);
-				zapisz(r);
+				BinaryWriter w = new BinaryWriter(s);
+				zapisz(w);
 				cofnij.Add(s);
 				while (cofnij.Count > 5)
 				{
@@ -1825,8 +1824,8 @@ namespace DaldaVo
 				}
 				s = (MemoryStream)przywroc[ind];
 				s.Position = 0;
-				BinaryReader w = new BinaryReader(s);
-				czytaj(w, true);
+				BinaryReader r = new BinaryReader(s);
+				czytaj(r, true);
 				przywroc.RemoveAt(ind);
 				PoZmianieStream = null;
 				blokujZmiany = true;
@@ -1858,8 +1857,8 @@ namespace DaldaVo
 		public void ZapiszStanCofnij()
 		{
 			MemoryStream s = new MemoryStream();
-			BinaryWriter r = new BinaryWriter(s);
-			zapisz(r);
+			BinaryWriter w = new BinaryWriter(s);
+			zapisz(w);
 			cofnij.Add(s);
 			while (cofnij.Count > 5)
 			{
