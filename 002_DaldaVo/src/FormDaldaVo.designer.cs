@@ -2865,10 +2865,10 @@ namespace DaldaVo {
                                 break;
                             }
                             if( printItem >= 100 ) {
-                                int aa = printItem - 100;
+                                int wy = printItem - 100;
                                 int ile_wierszy = st.punkty.Count;
-                                if( aa < ile_wierszy ) {
-                                    Tpunkt p = (Tpunkt)st.punkty[ aa ];
+                                if( wy < ile_wierszy ) {
+                                    Tpunkt p = (Tpunkt)st.punkty[ wy ];
                                     tekst = p.Nazwa + ", " + p.adres.ToString() + ", " + p.opis;
                                     ev.Graphics.DrawString( tekst, printFont, Brushes.Black, leftMargin, yPos, new StringFormat() );
                                     count++;
