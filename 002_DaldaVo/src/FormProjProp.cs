@@ -423,13 +423,11 @@ namespace DaldaVo
 			// point goes into both lists because either setting may use it.
 			Tpunkt p = projekt.DodajPunkt(-1);
 			if(p==null) return;
-			Tpunkt p1, p2;
-			p1=p;p2=p;
-			comboBoxPktEnb.Items.Add(p1);
+			comboBoxPktEnb.Items.Add(p);
 			// Selection by Text works only if the item's displayed text equals Nazwa. It then
 			// raises SelectedIndexChanged, which sets pktEnb.
-			comboBoxPktEnb.Text = p1.Nazwa;
-			comboBoxObrazPkt.Items.Add(p2);
+			comboBoxPktEnb.Text = p.Nazwa;
+			comboBoxObrazPkt.Items.Add(p);
 			UpdateButtons();
 		}
 
@@ -452,9 +450,7 @@ namespace DaldaVo
 								// under its edited name. The loop must end right after Items is
 								// changed.
 								comboBoxPktEnb.Items.Remove(pp1);
-								Tpunkt p2;
-								p2=p1;
-								comboBoxPktEnb.Items.Add(p2);
+								comboBoxPktEnb.Items.Add(p1);
 								comboBoxPktEnb.Text = p1.Nazwa;
 								break;
 							}
@@ -464,9 +460,7 @@ namespace DaldaVo
 							if(pp1.ID==p1.ID)
 							{
 								comboBoxObrazPkt.Items.Remove(pp1);
-								Tpunkt p2;
-								p2=p1;
-								comboBoxObrazPkt.Items.Add(p2);
+								comboBoxObrazPkt.Items.Add(p1);
 								break;
 							}
 						}
@@ -532,11 +526,9 @@ namespace DaldaVo
 		{
 			Tpunkt p = projekt.DodajPunkt(-1);
 			if(p==null) return;
-			Tpunkt p1, p2;
-			p1=p;p2=p;
-			comboBoxObrazPkt.Items.Add(p1);
-			comboBoxObrazPkt.Text = p1.Nazwa;
-			comboBoxPktEnb.Items.Add(p2);
+			comboBoxObrazPkt.Items.Add(p);
+			comboBoxObrazPkt.Text = p.Nazwa;
+			comboBoxPktEnb.Items.Add(p);
 			UpdateButtons();
 		}
 
@@ -555,9 +547,7 @@ namespace DaldaVo
 							if(pp1.ID==p1.ID)
 							{
 								comboBoxObrazPkt.Items.Remove(pp1);
-								Tpunkt p2;
-								p2=p1;
-								comboBoxObrazPkt.Items.Add(p2);
+								comboBoxObrazPkt.Items.Add(p1);
 								comboBoxObrazPkt.Text = p1.Nazwa;
 								break;
 							}
@@ -567,9 +557,7 @@ namespace DaldaVo
 							if(pp1.ID==p1.ID)
 							{
 								comboBoxPktEnb.Items.Remove(pp1);
-								Tpunkt p2;
-								p2=p1;
-								comboBoxPktEnb.Items.Add(p2);
+								comboBoxPktEnb.Items.Add(p1);
 								break;
 							}
 						}

@@ -96,10 +96,8 @@ namespace DaldaVo
 					// gathered here.
 					if(p.ID == numerObrazuSter) s1=p.Nazwa;
 					if(p.ID == aktywnoscZmianObrazuSter) s2=p.Nazwa;
-					Tpunkt pp=p;
-					Tpunkt pp2=p;
-					f.comboBoxObrazPkt.Items.Add(pp);
-					f.comboBoxPktEnb.Items.Add(pp2);
+					f.comboBoxObrazPkt.Items.Add(p);
+					f.comboBoxPktEnb.Items.Add(p);
 
 				}
 			}
@@ -113,8 +111,7 @@ namespace DaldaVo
 			// The "bez punktu" entry with ID -1 goes at index 0 so that the -1 defaults from
 			// inicjujProjekt have a matching choice.
 			f.comboBoxObrazPkt.Items.Insert(0, p1);
-			Tpunkt p2=p1;
-			f.comboBoxPktEnb.Items.Insert(0, p2);
+			f.comboBoxPktEnb.Items.Insert(0, p1);
 			
 			f.comboBoxObrazPkt.Text=s1;
 			f.comboBoxPktEnb.Text=s2;
@@ -581,8 +578,7 @@ namespace DaldaVo
 		/// zwraca nazwę wyjściowego pliku *.fet -> *.obr
 		public string GetOutputFileName()
 		{
-			string tmpName = this.m_fileName;
-            return System.IO.Path.ChangeExtension(tmpName, ".obr");
+            return System.IO.Path.ChangeExtension(this.m_fileName, ".obr");
 			
 			
 		}
@@ -753,9 +749,7 @@ namespace DaldaVo
 					{
 						// The returned object is the stored instance itself and not a copy, so
 						// changes to it affect the project.
-						Tpunkt p = new Tpunkt(); 
-						p = p1;
-						return p;
+						return p1;
 					}
 				}
 			}
