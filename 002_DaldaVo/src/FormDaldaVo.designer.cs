@@ -2653,9 +2653,7 @@ namespace DaldaVo {
                 if( printFont != null ) printFont.Dispose();
                 printFont = new Font( "Arial", 10 );
                 foreach( Titem o in print.checkedListBox1.CheckedItems ) {
-                    Titem p = new Titem();
-                    p = o;
-                    printList.Add( p );
+                    printList.Add( o );
                 }
                 oddzielneStrony = print.checkBoxOsobneStrony.Checked;
                 naglowekProjektu = print.checkBoxProjekt.Checked;

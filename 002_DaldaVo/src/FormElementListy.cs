@@ -308,8 +308,7 @@ namespace DaldaVo
 				}
 			}
 
-			string s = textBoxOznaczenie.Text;
-			rozmiar = s.Length;
+			rozmiar = textBoxOznaczenie.Text.Length;
 
 
 			this.DialogResult = DialogResult.OK;

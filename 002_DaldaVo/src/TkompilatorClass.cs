@@ -88,8 +88,7 @@ namespace DaldaVo
                 // Any failure, including a missing start screen, ends up here; the file may
                 // already be partly written if the failure happens during writing.
                 projekt.raport += e.ToString();
-                string wynik = e.ToString();
-                MessageBox.Show(wynik);
+                MessageBox.Show(e.ToString());
             }
             finally
             {
@@ -1352,9 +1351,7 @@ return 3 + m_tekst.Length + 1 + m_ileObiektow*2;
                             bloki.Add(b);
                             blk++;
 
-                            Xpunkt x = new Xpunkt();
-                            x = xp;
-                            punkty.Add(x);
+                            punkty.Add(xp);
                         }
                     }
                 }
@@ -1401,9 +1398,7 @@ return 3 + m_tekst.Length + 1 + m_ileObiektow*2;
                             xp.blok = (byte)(b.ID|0x40);
                             xp.adr = (ushort) pkt.adres;
                             b.punktyw.Add(xp);
-                            Xpunkt x = new Xpunkt();
-                            x = xp;
-                            punkty.Add(x);
+                            punkty.Add(xp);
 
                             return true;
                         }

@@ -1033,8 +1033,7 @@ namespace DaldaVo
 			}
 			foreach (TlistaElem i in lista.elementy)
 			{
-				TlistaElem o = (TlistaElem)i;
-				f.listBoxLista.Items.Add(o);
+				f.listBoxLista.Items.Add(i);
 			}
 			f.checkBoxInput.Checked = lista.inputEnb;
 			if (f.ShowDialog() == DialogResult.OK)
