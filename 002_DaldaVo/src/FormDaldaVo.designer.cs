@@ -1453,18 +1453,15 @@ namespace DaldaVo {
             treeView1.Nodes.Clear();
 
             //Projekt
-            string str           = _projekt.nazwaProjektu;
-            TreeNode projectNode = new TreeNode(str);
-            int indeks           = (int)OBJ_IDX.PROJEKT;
-            projectNode.Tag      = indeks;
+            TreeNode projectNode = new TreeNode(_projekt.nazwaProjektu);
+            projectNode.Tag      = (int)OBJ_IDX.PROJEKT;
             projectNode.ImageIndex = 4;
             projectNode.SelectedImageIndex = 4;
             int intex            = treeView1.Nodes.Add( projectNode );
 
             //Obrazy
             ObrNode       = new TreeNode("Obrazy");
-            int indeksObr = (int)OBJ_IDX.OBRAZY;
-            ObrNode.Tag   = indeksObr;
+            ObrNode.Tag   = (int)OBJ_IDX.OBRAZY;
             ObrNode.ImageIndex = 5;
             ObrNode.SelectedImageIndex = 5;
             foreach( TobrazPage x in _projekt.obrazy ) {
@@ -1477,48 +1474,42 @@ namespace DaldaVo {
                     ObrazNode.ImageIndex = 18;
                     ObrazNode.SelectedImageIndex = 18;
                 }
-                int ind = x.DajNrObrazu();
-                ObrazNode.Tag = ind;
+                ObrazNode.Tag = x.DajNrObrazu();
                 ObrNode.Nodes.Add( ObrazNode );
             }
             treeView1.Nodes[ intex ].Nodes.Add( ObrNode );
 
             //Sterowniki
             TagNode     = new TreeNode("Sterowniki");
-            int indeksS = (int)OBJ_IDX.STEROWNIKI;
-            TagNode.Tag = indeksS;
+            TagNode.Tag = (int)OBJ_IDX.STEROWNIKI;
             TagNode.ImageIndex = 6;
             TagNode.SelectedImageIndex = 6;
             foreach( TsterownikPage x in _projekt.sterowniki ) {
                 TreeNode SterNode = new TreeNode(x.sterownik.nazwaSterownika);
                 SterNode.ImageIndex = 22;
                 SterNode.SelectedImageIndex = 22;
-                int ind = (int)OBJ_IDX.STEROWNIK1 + x.sterownik.nrSterownika;
-                SterNode.Tag = ind;
+                SterNode.Tag = (int)OBJ_IDX.STEROWNIK1 + x.sterownik.nrSterownika;
                 TagNode.Nodes.Add( SterNode );
             }
             treeView1.Nodes[ intex ].Nodes.Add( TagNode );
 
             //Znaki
             TreeNode ZnakNode = new TreeNode("Znaki");
-            int indeksZnaki = (int)OBJ_IDX.ZNAKI;
-            ZnakNode.Tag = indeksZnaki;
+            ZnakNode.Tag = (int)OBJ_IDX.ZNAKI;
             ZnakNode.ImageIndex = 19;
             ZnakNode.SelectedImageIndex = 19;
             treeView1.Nodes[ intex ].Nodes.Add( ZnakNode );
 
             //Klawisze
             TreeNode KlawiszeNode = new TreeNode("Klawisze");
-            int indeksKlawisze = (int)OBJ_IDX.KLAWISZE;
-            KlawiszeNode.Tag = indeksKlawisze;
+            KlawiszeNode.Tag = (int)OBJ_IDX.KLAWISZE;
             KlawiszeNode.ImageIndex = 21;
             KlawiszeNode.SelectedImageIndex = 21;
             treeView1.Nodes[ intex ].Nodes.Add( KlawiszeNode );
 
             //Raport
             TreeNode RaportNode = new TreeNode("Raport");
-            int indeksRaport = (int)OBJ_IDX.RAPORT;
-            RaportNode.Tag = indeksRaport;
+            RaportNode.Tag = (int)OBJ_IDX.RAPORT;
             RaportNode.ImageIndex = 7;
             RaportNode.SelectedImageIndex = 7;
             treeView1.Nodes[ intex ].Nodes.Add( RaportNode );
@@ -1623,8 +1614,7 @@ namespace DaldaVo {
             TreeNode SterNode = new TreeNode(sterownik.sterownik.nazwaSterownika);
             SterNode.ImageIndex = 22;
             SterNode.SelectedImageIndex = 22;
-            int ind = (int)OBJ_IDX.STEROWNIK1 + _projekt.NowyNumerSterownika - 1;
-            SterNode.Tag = ind;
+            SterNode.Tag = (int)OBJ_IDX.STEROWNIK1 + _projekt.NowyNumerSterownika - 1;
             TagNode.Nodes.Add( SterNode );
             treeView1.SelectedNode = SterNode;
         }
@@ -1657,8 +1647,7 @@ namespace DaldaVo {
             TreeNode ObrazNode     = new TreeNode(obrazPage.nazwaObrazu);
             ObrazNode.ImageIndex = 18;
             ObrazNode.SelectedImageIndex = 18;
-            int ind = wolny;
-            ObrazNode.Tag = ind;
+            ObrazNode.Tag = wolny;
             ObrNode.Nodes.Add( ObrazNode );
             treeView1.SelectedNode = ObrazNode;
         }
@@ -2014,8 +2003,7 @@ namespace DaldaVo {
                     TreeNode ObrazNode     = new TreeNode(obrazPage.nazwaObrazu);
                     ObrazNode.ImageIndex = 18;
                     ObrazNode.SelectedImageIndex = 18;
-                    int ind = wolny;
-                    ObrazNode.Tag = ind;
+                    ObrazNode.Tag = wolny;
                     ObrNode.Nodes.Add( ObrazNode );
                     treeView1.SelectedNode = ObrazNode;
                     return;
