@@ -103,12 +103,10 @@ namespace DaldaVo
 		{
 
 			// Tabs become spaces and runs of spaces collapse to one, so "a\t\t b" becomes "a b".
-			string tempLine = line.Replace('\t',' ');
-			line = tempLine;
+			line = line.Replace('\t',' ');
 			while  (line.IndexOf("  ")>=0)
 			{
-				tempLine = line.Replace("  "," ");
-				line = tempLine;
+				line = line.Replace("  "," ");
 			}
 			return  (line);
 		}
@@ -133,8 +131,7 @@ namespace DaldaVo
 			// still yield empty first fields.
 			if (strSepatatory.IndexOf(" ")<0)
 			{
-				string l =line.Trim();
-				line=l;
+				line=line.Trim();
 			}
 
 			parsArray=null;
