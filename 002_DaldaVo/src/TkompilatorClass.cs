@@ -194,9 +194,9 @@ namespace DaldaVo
                 // sterowanie zmiana obrazu ze sterownika
 
                 if (projekt.zmianaObrazuSterEnb == true)
-                    m_aktywnaZmianaObr = (byte)1;
+                    m_aktywnaZmianaObr = 1;
                 else
-                    m_aktywnaZmianaObr = (byte)0;
+                    m_aktywnaZmianaObr = 0;
 
                 m_blokadaZmianyObr = (byte)projekt.aktywnoscZmianObrazuSter;
                 
@@ -352,11 +352,11 @@ namespace DaldaVo
             public int run(TobrazPage obr, Tprojekt projekt, int baza)
             {
                 if (obr.checkBoxStrzalki.Checked == true)
-                    m_Strzalki_przewijania = (byte)1;
+                    m_Strzalki_przewijania = 1;
                 else
-                    m_Strzalki_przewijania = (byte)0;
+                    m_Strzalki_przewijania = 0;
 
-                m_Pierwsza_linia = (byte)0;
+                m_Pierwsza_linia = 0;
 
                 int minLinii = 4;
 
@@ -756,7 +756,7 @@ return 3 + m_tekst.Length + 1 + m_ileObiektow*2;
                 {
                     TlistaElem el=(TlistaElem)olista.elementy[i];
                     // Every item uses the list width, so all items have the same byte length.
-                    elementy[i] = new XelementListy((int)m_szerokosc);
+                    elementy[i] = new XelementListy(m_szerokosc);
                     obj += elementy[i].run(olista, projekt, i);
                 }
 
@@ -1474,10 +1474,10 @@ return 3 + m_tekst.Length + 1 + m_ileObiektow*2;
                     switch (typ)
                     {
                         case 0:
-                            fun = (byte)2;
+                            fun = 2;
                             break;
                         case 2:
-                            fun = (byte)4;
+                            fun = 4;
                             break;
                         case 1:
                         default:

@@ -690,7 +690,7 @@ namespace DaldaVo
 		{
 			Bitmap bm = makeBitmap(nr_znaku, Color.LimeGreen);
 			// Goes through the system clipboard, so it overwrites whatever the user copied before.
-			Clipboard.SetDataObject(bm as object);
+			Clipboard.SetDataObject(bm);
 			richTextBox1.Paste();	
 		}
 		
@@ -1074,8 +1074,8 @@ namespace DaldaVo
 					TobjType d = new TobjType();
 					d.TobjValue = o;
 					DataFormats.Format dravizaFormat = DataFormats.GetFormat("daldaVoobj");
-					DataObject dataObj = new DataObject(dravizaFormat.Name, d as object);
-					Clipboard.SetDataObject(dataObj as object);
+					DataObject dataObj = new DataObject(dravizaFormat.Name, d);
+					Clipboard.SetDataObject(dataObj);
 					return;
 				}
 			}
@@ -1083,8 +1083,8 @@ namespace DaldaVo
 			{
 				return;
 			}
-			DataObject d2 = new DataObject(DataFormats.Text, this.richTextBox1.SelectedText as object);
-			Clipboard.SetDataObject(d2 as object);
+			DataObject d2 = new DataObject(DataFormats.Text, this.richTextBox1.SelectedText);
+			Clipboard.SetDataObject(d2);
 		}
 
 		private void menuObjCut_Click(object sender, System.EventArgs e)
@@ -1108,8 +1108,8 @@ namespace DaldaVo
 					TobjType d = new TobjType();
 					d.TobjValue = o;
 					DataFormats.Format dravizaFormat = DataFormats.GetFormat("daldaVoobj");
-					DataObject dataObj = new DataObject(dravizaFormat.Name, d as object);
-					Clipboard.SetDataObject(dataObj as object);
+					DataObject dataObj = new DataObject(dravizaFormat.Name, d);
+					Clipboard.SetDataObject(dataObj);
 					this.richTextBox1.SelectionStart = this.GetIndexFromXY(o.x, y);
 					this.richTextBox1.SelectionLength = o.rozmiar;
 					this.richTextBox1.SelectionProtected = false;
@@ -1124,8 +1124,8 @@ namespace DaldaVo
 			{
 				return;
 			}
-			DataObject d2 = new DataObject(DataFormats.Text, this.richTextBox1.SelectedText as object);
-			Clipboard.SetDataObject(d2 as object);
+			DataObject d2 = new DataObject(DataFormats.Text, this.richTextBox1.SelectedText);
+			Clipboard.SetDataObject(d2);
 			obraz.KasujZnaki(y,x, selLen);
 			this.richTextBox1.SelectedText = "";
 		}
@@ -1462,7 +1462,7 @@ namespace DaldaVo
 		{
 			int x, y;
 			this.PozycjaWprowadzania(out x, out y);
-			char ch = (char)e.KeyChar;
+			char ch = e.KeyChar;
 			// Only printable 7-bit ASCII (32..127) may be typed; other characters are stopped.
 			if (ch >= 128 || ch < 32)
 			{
@@ -1602,7 +1602,7 @@ namespace DaldaVo
 			// click the object menu opens.
 			if (selLen < 2 && obraz.IsObj1znak(x,y))
 			{
-				if ((int)e.Button == (int)MouseButtons.Right)
+				if (e.Button == MouseButtons.Right)
 				{
 					int index = this.richTextBox1.SelectionStart;
 					Point point = this.richTextBox1.GetPositionFromCharIndex(index);
