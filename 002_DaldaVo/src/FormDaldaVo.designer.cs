@@ -2797,7 +2797,7 @@ namespace DaldaVo {
                                     }
                                     ArrayList obieLista = ob.obraz.GetLinieObj( wy );
                                     foreach( Tobj o in obieLista ) {
-                                        if( o.kod == 2 ) {
+                                        if( o.kod == (int)OBJ_KOD.LISTA_KOD ) {
                                             string s1 = o.ToString();
                                             TkompilatorClass.XelementListy.KonwertujTekst( s1, ref prefilters, 16 );
                                         }

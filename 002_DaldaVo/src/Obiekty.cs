@@ -49,7 +49,7 @@ namespace DaldaVo
 
 		public Tlista()
 		{
-			this.kod = 2;
+			this.kod = (int)OBJ_KOD.LISTA_KOD;
 			this.elementy = new ArrayList();
 		}
 
@@ -216,7 +216,7 @@ namespace DaldaVo
 
 		public Tmenu()
 		{
-			kod = 3;
+			kod = (int)OBJ_KOD.MENU_KOD;
 			funkcje = new ArrayList();
 			numerObrazu = 0;
 		}
@@ -469,7 +469,7 @@ namespace DaldaVo
 			if (list != null)
 				foreach (Tobj o in list)
 				{
-					if (o.kod == 4) //znak tekstowy
+					if (o.kod == (int)OBJ_KOD.ZNAK_KOD)
 					{
 						//jest wewnatrz
 						if (o.x < x)

@@ -499,7 +499,7 @@ return 3 + m_tekst.Length + 1 + m_ileObiektow*2;
                     m_ileObiektow = (byte)ol.Count;
                     foreach (Tobj p in ol)
                     {
-                        if (p.kod == 4) // obiekt statyczny
+                        if (p.kod == (int)OBJ_KOD.ZNAK_KOD) // obiekt statyczny
                         {
                             // Static objects (code 4) are not written, so they are left out of the
                             // count and out of the offset table.
@@ -532,14 +532,14 @@ return 3 + m_tekst.Length + 1 + m_ileObiektow*2;
                             Tobj po = (Tobj)ol[i];
                             switch (po.kod)
                             {
-                                case 1://wysw
+                                case (int)OBJ_KOD.WYSW_KOD:
                                     Xwysw owysw = new Xwysw();                                    
                                     Twysw wysw =(Twysw) po;
                                     rozm += owysw.run(wysw, projekt);
                                     m_obiekty[j] = owysw;
                                     j++;
                                     break;
-                                case 2://lista
+                                case (int)OBJ_KOD.LISTA_KOD:
                                     Xlista olista = new Xlista();
                                     
                                     Tlista lista= (Tlista) po;
@@ -547,7 +547,7 @@ return 3 + m_tekst.Length + 1 + m_ileObiektow*2;
                                     m_obiekty[j] = olista;
                                     j++;
                                     break;
-                                case 3://przycisk
+                                case (int)OBJ_KOD.MENU_KOD:
                                     Xmenu omenu = new Xmenu();
                                     
                                     Tmenu menu= (Tmenu) po;

@@ -103,7 +103,7 @@ namespace DaldaVo
 		{
 			foreach (Tobj o in objList)
 			{
-				if (o.x == x && o.kod == 4)
+				if (o.x == x && o.kod == (int)OBJ_KOD.ZNAK_KOD)
 				{
 					objList.Remove(o);
 					return;
@@ -144,21 +144,21 @@ namespace DaldaVo
 				Tobj obiekt = null;
 				switch (j)
 				{
-					case 2:	//lista
+					case (int)OBJ_KOD.LISTA_KOD:
 						obiekt = new Tlista();
 						// wersja must be set before czytaj, because the object reader branches on
 						// it.
 						obiekt.wersja = wersja;
 						break;
-					case 3: //menu
+					case (int)OBJ_KOD.MENU_KOD:
 						obiekt = new Tmenu();
 						obiekt.wersja = wersja;
 						break;
-					case 1: //wyswietlacz
+					case (int)OBJ_KOD.WYSW_KOD:
 						obiekt = new Twysw();
 						obiekt.wersja = wersja;
 						break;
-					case 4: //znak
+					case (int)OBJ_KOD.ZNAK_KOD:
 						obiekt = new Tznak();
 						obiekt.wersja = wersja;
 						break;
