@@ -1665,12 +1665,12 @@ namespace DaldaVo {
                 AktywneDodajPunkt( false );
             } else {
                 int ind = (int)tabControl1.SelectedTab.Tag;
-                if( ind < 1000 ) {
+                if( ind < (int)OBJ_IDX.STEROWNIK1 ) {
                     AktywneMenu( true );
                     AktywneDodajPunkt( false );
                 } else {
                     AktywneMenu( false );
-                    if( ind >= 1000 && ind <= 1999 ) {
+                    if( ind >= (int)OBJ_IDX.STEROWNIK1 && ind <= (int)OBJ_IDX.STEROWNIK_END ) {
                         AktywneDodajPunkt( true );
                     } else {
                         AktywneDodajPunkt( false );

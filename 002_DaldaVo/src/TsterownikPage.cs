@@ -66,7 +66,7 @@ namespace DaldaVo
 						 
 			// Tag is the controller number offset by 1000, so a tab page carries a numeric
 			// identity apart from its caption; the caption follows the user-editable name.
-			this.tabPage2.Tag= 1000+this.sterownik.nrSterownika;
+			this.tabPage2.Tag= (int)FormDaldaVo.OBJ_IDX.STEROWNIK1+this.sterownik.nrSterownika;
 			this.tabPage2.Controls.Add(this.listView1);
 			this.tabPage2.Location = new System.Drawing.Point(4, 4);
 			this.tabPage2.Name = "tabPage2";
@@ -281,7 +281,7 @@ namespace DaldaVo
 			this.sterownik.nazwaSterownika = r.ReadString();
 			tabPage2.Text = sterownik.nazwaSterownika;
 			this.sterownik.nrSterownika = r.ReadInt32();
-			this.tabPage2.Tag = 1000 + this.sterownik.nrSterownika;
+			this.tabPage2.Tag = (int)FormDaldaVo.OBJ_IDX.STEROWNIK1 + this.sterownik.nrSterownika;
 			
 			this.zdalny = r.ReadBoolean();
 			this.protokol= r.ReadInt32();
