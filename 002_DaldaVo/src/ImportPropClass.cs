@@ -174,7 +174,7 @@ namespace DaldaVo
 			{
 				if (oneCondition(s,(uint)p.adres) == true)
 				{
-					p.typ=3;
+					p.typ=(int)TpunktTyp.tPARint;
 					return p;
 				}
 			}
@@ -185,7 +185,7 @@ namespace DaldaVo
 			{
 				if (oneCondition(s,(uint)p.adres) == true)
 				{
-					p.typ=2;
+					p.typ=(int)TpunktTyp.tWYin;
 					return p;
 				}
 			}
@@ -196,7 +196,7 @@ namespace DaldaVo
 			{
 				if (oneCondition(s,(uint)p.adres) == true)
 				{
-					p.typ=1;
+					p.typ=(int)TpunktTyp.tWY;
 					return p;
 				}
 			}
@@ -207,7 +207,7 @@ namespace DaldaVo
 			{
 				if (oneCondition(s,(uint)p.adres) == true)
 				{
-					p.typ=0;
+					p.typ=(int)TpunktTyp.tWE;
 					return p;
 				}
 			}
