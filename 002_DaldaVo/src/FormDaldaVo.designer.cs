@@ -2168,7 +2168,7 @@ namespace DaldaVo {
         }
 
         private void menu1ProjRX910_Click(object sender, System.EventArgs e) {
-            if( _projekt.nowyProjekt( 0 ) ) {
+            if( _projekt.nowyProjekt( (int)Tprojekt.TYP_PROJEKTU.PT_RX910 ) ) {
                 UpdateTabControl();
                 InicProjectTree();
                 this.inicZnaki();
@@ -2177,7 +2177,7 @@ namespace DaldaVo {
         }
 
         private void menu1ProjS20_Click(object sender, System.EventArgs e) {
-            if( _projekt.nowyProjekt( 1 ) ) {
+            if( _projekt.nowyProjekt( (int)Tprojekt.TYP_PROJEKTU.PT_S20 ) ) {
                 UpdateTabControl();
                 InicProjectTree();
                 this.inicZnaki();
@@ -2186,7 +2186,7 @@ namespace DaldaVo {
         }
 
         private void menu1ItemS22_Click(object sender, System.EventArgs e) {
-            if( _projekt.nowyProjekt( 3 ) ) {
+            if( _projekt.nowyProjekt( (int)Tprojekt.TYP_PROJEKTU.PT_S20_2L ) ) {
                 UpdateTabControl();
                 InicProjectTree();
                 this.inicZnaki();
@@ -2195,7 +2195,7 @@ namespace DaldaVo {
         }
 
         private void menu1ProjTerminalRX_Click(object sender, System.EventArgs e) {
-            if( _projekt.nowyProjekt( 2 ) ) {
+            if( _projekt.nowyProjekt( (int)Tprojekt.TYP_PROJEKTU.PT_RX_TERMINAL ) ) {
                 UpdateTabControl();
                 InicProjectTree();
                 this.inicZnaki();
@@ -2317,7 +2317,7 @@ namespace DaldaVo {
                 }
                 items[k].SubItems.Add( funkcje );
             }
-            if( _projekt.typProjektu == 0 || _projekt.typProjektu == 2 || _projekt.typProjektu == 3 ) {
+            if( _projekt.typProjektu == (int)Tprojekt.TYP_PROJEKTU.PT_RX910 || _projekt.typProjektu == (int)Tprojekt.TYP_PROJEKTU.PT_RX_TERMINAL || _projekt.typProjektu == (int)Tprojekt.TYP_PROJEKTU.PT_S20_2L ) {
                 listView2.Items.Add( item0 );
                 return;
             }

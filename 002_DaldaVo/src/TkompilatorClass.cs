@@ -147,7 +147,7 @@ namespace DaldaVo
                 projekt.CopyZnaki(ref m_znaki);
                 
                 // Project type 3 uses a 2-line display; every other type uses 4 lines.
-                if (projekt.typProjektu == 3) //TYP_SAM_MB
+                if (projekt.typProjektu == (int)Tprojekt.TYP_PROJEKTU.PT_S20_2L)
                     m_ileLiniiNaEkranie = 2; 
                 else
                     m_ileLiniiNaEkranie = 4; 
@@ -360,7 +360,7 @@ namespace DaldaVo
 
                 int minLinii = 4;
 
-                if (projekt.typProjektu == 3) //TYP_SAM_MB
+                if (projekt.typProjektu == (int)Tprojekt.TYP_PROJEKTU.PT_S20_2L)
                     minLinii = 2; 
 
                 m_ileLiniiObrazu = (byte)obr.GetLineCnt();

@@ -122,9 +122,9 @@ namespace DaldaVo
 			
 			switch(typProjektu)
 			{
-				case 0: f.labelTyp.Text = "4 - linie";break;
-				case 1: f.labelTyp.Text = "4 - linie + (F1-F4)";break;
-				case 3: f.labelTyp.Text = "2 - linie";break;
+				case (int)TYP_PROJEKTU.PT_RX910: f.labelTyp.Text = "4 - linie";break;
+				case (int)TYP_PROJEKTU.PT_S20: f.labelTyp.Text = "4 - linie + (F1-F4)";break;
+				case (int)TYP_PROJEKTU.PT_S20_2L: f.labelTyp.Text = "2 - linie";break;
 				// Any type other than 0, 1 or 3, including PT_RX_TERMINAL, returns without showing
 				// the dialog.
 				default: return;
@@ -478,7 +478,7 @@ namespace DaldaVo
 			
 			nazwaProjektu = "Nowy";
 
-			typProjektu = 0;
+			typProjektu = (int)TYP_PROJEKTU.PT_RX910;
 			wstawWersja();
 			
 			kompilacja = 1;
