@@ -345,7 +345,7 @@ namespace DaldaVo
 		public Tobraz()
 		{
 			lineList = new ArrayList();
-			for (int i = 0; i < 96; i++)
+			for (int i = 0; i < (int)OBR_PARAM.ILE_LINII; i++)
 			{
 				Tlinia l = new Tlinia();
 				l.NumerLinii = i;

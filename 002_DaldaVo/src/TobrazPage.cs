@@ -196,10 +196,10 @@ namespace DaldaVo
 			string tmp = "";
 			// Builds the 96 line headers, e.g. j = 0 gives "{L01} " and j = 95 gives "{L96} ",
 			// joined by "\n" with no newline after the last line.
-			for (int j = 0; j < 96; j++)
+			for (int j = 0; j < (int)OBR_PARAM.ILE_LINII; j++)
 			{
 				tmp += PoczLinii(j + 1, false);
-				if (j + 1 < 96)
+				if (j + 1 < (int)OBR_PARAM.ILE_LINII)
 				{
 					tmp += "\n";
 				}
@@ -344,7 +344,7 @@ namespace DaldaVo
 			}
 			if (!cofanie)
 			{
-				for (int i = 0; i < 96; i++)
+				for (int i = 0; i < (int)OBR_PARAM.ILE_LINII; i++)
 				{
 					this.updateLineHeader(i, this.obraz.GetLinia(i).widoczna);
 				}
@@ -762,7 +762,7 @@ namespace DaldaVo
 			lines = richTextBox1.Lines;
 	  		// The box is assumed to hold exactly 96 lines; fewer would make lines[j] go out of
 	  		// range.
-	  		for (int j = 0; j < 96; j++)
+	  		for (int j = 0; j < (int)OBR_PARAM.ILE_LINII; j++)
 			{
 				// A length over 6 means text beyond the 6-character header.
 				if (lines[j].Length > 6)
