@@ -211,7 +211,7 @@ namespace DaldaVo
 				return null;
 			}
 			// Code 1 takes a screen number, codes from 2 on a point ID, code 0 no argument.
-			if (f.funkcja == 1)
+			if (f.funkcja == (int)Tprojekt.TYP_FUN.FUN_OBR)
 			{
 				TobrazPage o = (TobrazPage)form.comboBoxObr.SelectedItem;
 				if (o == null)
@@ -221,7 +221,7 @@ namespace DaldaVo
 				}
 				f.argument = o.DajNrObrazu();
 			}
-			else if (f.funkcja > 1)
+			else if (f.funkcja > (int)Tprojekt.TYP_FUN.FUN_OBR)
 			{
 				Tpunkt p = (Tpunkt)form.comboBoxPkt.SelectedItem;
 				if (p == null)

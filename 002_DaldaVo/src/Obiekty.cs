@@ -247,7 +247,7 @@ namespace DaldaVo
 			{
 				Tfunkcja f = new Tfunkcja();
 				f.argument = numerObrazu;
-				f.funkcja =1;
+				f.funkcja =(int)Tprojekt.TYP_FUN.FUN_OBR;
 				numerObrazu = 1;
 				funkcje.Add(f);
 			}

@@ -9,7 +9,7 @@ namespace DaldaVo
 
 		public Tfunkcja()
 		{
-			funkcja=0;
+			funkcja=(int)Tprojekt.TYP_FUN.FUN_NOP;
 			argument =-1;
 			projekt=null;
 		}
@@ -33,29 +33,29 @@ namespace DaldaVo
 			{
 				switch (funkcja)
 				{
-					case 1:
+					case (int)Tprojekt.TYP_FUN.FUN_OBR:
 						retStr="obraz ("+projekt.GetObrazNameFromID(argument)+")";
 						break;
-					case 2:
+					case (int)Tprojekt.TYP_FUN.FUN_OBR_PKT:
 						// Codes 2 to 7 take a point id as argument, code 1 an image id.
 						retStr="obraz wg punktu ("+projekt.GetPktFromID(argument).Nazwa+")";
 						break;
-					case 4:
+					case (int)Tprojekt.TYP_FUN.FUN_CLR:
 						retStr="zeruj punkt ("+projekt.GetPktFromID(argument).Nazwa+")";
 						break;
-					case 7:
+					case (int)Tprojekt.TYP_FUN.FUN_DEC:
 						retStr="zmniejsz punkt o 1 ("+projekt.GetPktFromID(argument).Nazwa+")";
 						break;
-					case 6:
+					case (int)Tprojekt.TYP_FUN.FUN_INC:
 						retStr="zwiększ punkt o 1 ("+projekt.GetPktFromID(argument).Nazwa+")";
 						break;
-					case 5:
+					case (int)Tprojekt.TYP_FUN.FUN_NEG:
 						retStr="neguj punkt ("+projekt.GetPktFromID(argument).Nazwa+")";
 						break;
-					case 3:
+					case (int)Tprojekt.TYP_FUN.FUN_SET:
 						retStr="ustaw punkt = 1 ("+projekt.GetPktFromID(argument).Nazwa+")";
 						break;
-					case 0:
+					case (int)Tprojekt.TYP_FUN.FUN_NOP:
 						retStr="nic nie rób";
 						break;
 
@@ -73,7 +73,7 @@ namespace DaldaVo
 		/// </summary>
 		public bool PktInUse(int id)
 		{
-			if (funkcja == 1)
+			if (funkcja == (int)Tprojekt.TYP_FUN.FUN_OBR)
 				return false;
 
 			if (id == argument)
