@@ -483,8 +483,7 @@ return 3 + m_tekst.Length + 1 + m_ileObiektow*2;
                 }
 
                 m_tekst = new byte[16];
-                char[] x = new char[16];
-                x = obr.GetLineText(nrLinii,16);
+                char[] x = obr.GetLineText(nrLinii,16);
                 for (int i = 0; i < 16; i++)
                 {
                     // Each char is cut to its low byte, so characters above 255 lose their high
@@ -810,7 +809,7 @@ return 3 + m_tekst.Length + 1 + m_ileObiektow*2;
                 if (size > szer) size = szer;
                 int[] znaki= new int[size];
 				string tekst = KonwertujTekst(el.oznaczenie,ref znaki,size);
-				char[] x = new char[size];
+				char[] x;
 				int strlen = tekst.Length;
 				if (size > strlen) size = strlen;
                 x = tekst.ToCharArray(0, size);

@@ -368,8 +368,7 @@ namespace DaldaVo
 			{
 				ret[i] = ' ';
 			}
-			string[] lines = new string[richTextBox1.Lines.Length];
-			lines = richTextBox1.Lines;
+			string[] lines = richTextBox1.Lines;
 			// Text column c of the box maps to index c - 6 of the result; a line of only the
 			// header gives count 0 and an all-space result.
 			int count = lines[liniaNr].Length - 6;
@@ -413,8 +412,7 @@ namespace DaldaVo
 			{
 				ret[i] = ' ';
 			}
-			string[] lines = new string[richTextBox1.Lines.Length];
-			lines = richTextBox1.Lines;
+			string[] lines = richTextBox1.Lines;
 			int count = lines[liniaNr].Length - 6;
 			if (count > 16)
 			{
@@ -758,8 +756,7 @@ namespace DaldaVo
 				}
 			}
 			int linlen = 0;
-			string[] lines = new string[richTextBox1.Lines.Length];
-			lines = richTextBox1.Lines;
+			string[] lines = richTextBox1.Lines;
 	  		// The box is assumed to hold exactly 96 lines; fewer would make lines[j] go out of
 	  		// range.
 	  		for (int j = 0; j < (int)OBR_PARAM.ILE_LINII; j++)
@@ -1193,8 +1190,7 @@ namespace DaldaVo
 		private int GetIndexFromXY(int x, int y)
 		{
 			int n;
-			string[] lines = new string[richTextBox1.Lines.Length];
-			lines = richTextBox1.Lines;
+			string[] lines = richTextBox1.Lines;
 			int division = 0;
 			for (n = 0; n < y; n++)
 			{
@@ -1210,8 +1206,7 @@ namespace DaldaVo
 		private int GetLineLen(int y)
 		{
 			int ret = -1;
-			string[] lines = new string[richTextBox1.Lines.Length];
-			lines = richTextBox1.Lines;
+			string[] lines = richTextBox1.Lines;
 			if (y < richTextBox1.Lines.Length)
 			{
 				ret = lines[y].Length;
@@ -1234,8 +1229,7 @@ namespace DaldaVo
 			y = - 1;
 			y = this.richTextBox1.GetLineFromCharIndex(this.richTextBox1.SelectionStart);
 			int n;
-			string[] lines = new string[richTextBox1.Lines.Length];
-			lines = richTextBox1.Lines;
+			string[] lines = richTextBox1.Lines;
 			int division = 0;
 			for (n = 0; n < y; n++)
 			{
@@ -1256,8 +1250,7 @@ namespace DaldaVo
 			int z = this.richTextBox1.GetCharIndexFromPosition(point);
 			y = this.richTextBox1.GetLineFromCharIndex(z);
 			int n;
-			string[] lines = new string[richTextBox1.Lines.Length];
-			lines = richTextBox1.Lines;
+			string[] lines = richTextBox1.Lines;
 			int division = 0;
 			for (n = 0; n < y; n++)
 			{
@@ -1274,8 +1267,7 @@ namespace DaldaVo
 		private void MoveSelectionTo(int x, int y)
 		{
 			int n;
-			string[] lines = new string[richTextBox1.Lines.Length];
-			lines = richTextBox1.Lines;
+			string[] lines = richTextBox1.Lines;
 			int division = 0;
 			for (n = 0; n < y; n++)
 			{
