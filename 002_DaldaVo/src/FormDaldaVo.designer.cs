@@ -1453,18 +1453,15 @@ namespace DaldaVo {
             treeView1.Nodes.Clear();
 
             //Projekt
-            string str           = _projekt.nazwaProjektu;
-            TreeNode projectNode = new TreeNode(str);
-            int indeks           = (int)OBJ_IDX.PROJEKT;
-            projectNode.Tag      = indeks;
+            TreeNode projectNode = new TreeNode(_projekt.nazwaProjektu);
+            projectNode.Tag      = (int)OBJ_IDX.PROJEKT;
             projectNode.ImageIndex = 4;
             projectNode.SelectedImageIndex = 4;
             int intex            = treeView1.Nodes.Add( projectNode );
 
             //Obrazy
             ObrNode       = new TreeNode("Obrazy");
-            int indeksObr = (int)OBJ_IDX.OBRAZY;
-            ObrNode.Tag   = indeksObr;
+            ObrNode.Tag   = (int)OBJ_IDX.OBRAZY;
             ObrNode.ImageIndex = 5;
             ObrNode.SelectedImageIndex = 5;
             foreach( TobrazPage x in _projekt.obrazy ) {
@@ -1477,48 +1474,42 @@ namespace DaldaVo {
                     ObrazNode.ImageIndex = 18;
                     ObrazNode.SelectedImageIndex = 18;
                 }
-                int ind = x.DajNrObrazu();
-                ObrazNode.Tag = ind;
+                ObrazNode.Tag = x.DajNrObrazu();
                 ObrNode.Nodes.Add( ObrazNode );
             }
             treeView1.Nodes[ intex ].Nodes.Add( ObrNode );
 
             //Sterowniki
             TagNode     = new TreeNode("Sterowniki");
-            int indeksS = (int)OBJ_IDX.STEROWNIKI;
-            TagNode.Tag = indeksS;
+            TagNode.Tag = (int)OBJ_IDX.STEROWNIKI;
             TagNode.ImageIndex = 6;
             TagNode.SelectedImageIndex = 6;
             foreach( TsterownikPage x in _projekt.sterowniki ) {
                 TreeNode SterNode = new TreeNode(x.sterownik.nazwaSterownika);
                 SterNode.ImageIndex = 22;
                 SterNode.SelectedImageIndex = 22;
-                int ind = (int)OBJ_IDX.STEROWNIK1 + x.sterownik.nrSterownika;
-                SterNode.Tag = ind;
+                SterNode.Tag = (int)OBJ_IDX.STEROWNIK1 + x.sterownik.nrSterownika;
                 TagNode.Nodes.Add( SterNode );
             }
             treeView1.Nodes[ intex ].Nodes.Add( TagNode );
 
             //Znaki
             TreeNode ZnakNode = new TreeNode("Znaki");
-            int indeksZnaki = (int)OBJ_IDX.ZNAKI;
-            ZnakNode.Tag = indeksZnaki;
+            ZnakNode.Tag = (int)OBJ_IDX.ZNAKI;
             ZnakNode.ImageIndex = 19;
             ZnakNode.SelectedImageIndex = 19;
             treeView1.Nodes[ intex ].Nodes.Add( ZnakNode );
 
             //Klawisze
             TreeNode KlawiszeNode = new TreeNode("Klawisze");
-            int indeksKlawisze = (int)OBJ_IDX.KLAWISZE;
-            KlawiszeNode.Tag = indeksKlawisze;
+            KlawiszeNode.Tag = (int)OBJ_IDX.KLAWISZE;
             KlawiszeNode.ImageIndex = 21;
             KlawiszeNode.SelectedImageIndex = 21;
             treeView1.Nodes[ intex ].Nodes.Add( KlawiszeNode );
 
             //Raport
             TreeNode RaportNode = new TreeNode("Raport");
-            int indeksRaport = (int)OBJ_IDX.RAPORT;
-            RaportNode.Tag = indeksRaport;
+            RaportNode.Tag = (int)OBJ_IDX.RAPORT;
             RaportNode.ImageIndex = 7;
             RaportNode.SelectedImageIndex = 7;
             treeView1.Nodes[ intex ].Nodes.Add( RaportNode );
@@ -1623,8 +1614,7 @@ namespace DaldaVo {
             TreeNode SterNode = new TreeNode(sterownik.sterownik.nazwaSterownika);
             SterNode.ImageIndex = 22;
             SterNode.SelectedImageIndex = 22;
-            int ind = (int)OBJ_IDX.STEROWNIK1 + _projekt.NowyNumerSterownika - 1;
-            SterNode.Tag = ind;
+            SterNode.Tag = (int)OBJ_IDX.STEROWNIK1 + _projekt.NowyNumerSterownika - 1;
             TagNode.Nodes.Add( SterNode );
             treeView1.SelectedNode = SterNode;
         }
@@ -1657,8 +1647,7 @@ namespace DaldaVo {
             TreeNode ObrazNode     = new TreeNode(obrazPage.nazwaObrazu);
             ObrazNode.ImageIndex = 18;
             ObrazNode.SelectedImageIndex = 18;
-            int ind = wolny;
-            ObrazNode.Tag = ind;
+            ObrazNode.Tag = wolny;
             ObrNode.Nodes.Add( ObrazNode );
             treeView1.SelectedNode = ObrazNode;
         }
@@ -1676,12 +1665,12 @@ namespace DaldaVo {
                 AktywneDodajPunkt( false );
             } else {
                 int ind = (int)tabControl1.SelectedTab.Tag;
-                if( ind < 1000 ) {
+                if( ind < (int)OBJ_IDX.STEROWNIK1 ) {
                     AktywneMenu( true );
                     AktywneDodajPunkt( false );
                 } else {
                     AktywneMenu( false );
-                    if( ind >= 1000 && ind <= 1999 ) {
+                    if( ind >= (int)OBJ_IDX.STEROWNIK1 && ind <= (int)OBJ_IDX.STEROWNIK_END ) {
                         AktywneDodajPunkt( true );
                     } else {
                         AktywneDodajPunkt( false );
@@ -2014,8 +2003,7 @@ namespace DaldaVo {
                     TreeNode ObrazNode     = new TreeNode(obrazPage.nazwaObrazu);
                     ObrazNode.ImageIndex = 18;
                     ObrazNode.SelectedImageIndex = 18;
-                    int ind = wolny;
-                    ObrazNode.Tag = ind;
+                    ObrazNode.Tag = wolny;
                     ObrNode.Nodes.Add( ObrazNode );
                     treeView1.SelectedNode = ObrazNode;
                     return;
@@ -2180,7 +2168,7 @@ namespace DaldaVo {
         }
 
         private void menu1ProjRX910_Click(object sender, System.EventArgs e) {
-            if( _projekt.nowyProjekt( 0 ) ) {
+            if( _projekt.nowyProjekt( (int)Tprojekt.TYP_PROJEKTU.PT_RX910 ) ) {
                 UpdateTabControl();
                 InicProjectTree();
                 this.inicZnaki();
@@ -2189,7 +2177,7 @@ namespace DaldaVo {
         }
 
         private void menu1ProjS20_Click(object sender, System.EventArgs e) {
-            if( _projekt.nowyProjekt( 1 ) ) {
+            if( _projekt.nowyProjekt( (int)Tprojekt.TYP_PROJEKTU.PT_S20 ) ) {
                 UpdateTabControl();
                 InicProjectTree();
                 this.inicZnaki();
@@ -2198,7 +2186,7 @@ namespace DaldaVo {
         }
 
         private void menu1ItemS22_Click(object sender, System.EventArgs e) {
-            if( _projekt.nowyProjekt( 3 ) ) {
+            if( _projekt.nowyProjekt( (int)Tprojekt.TYP_PROJEKTU.PT_S20_2L ) ) {
                 UpdateTabControl();
                 InicProjectTree();
                 this.inicZnaki();
@@ -2207,7 +2195,7 @@ namespace DaldaVo {
         }
 
         private void menu1ProjTerminalRX_Click(object sender, System.EventArgs e) {
-            if( _projekt.nowyProjekt( 2 ) ) {
+            if( _projekt.nowyProjekt( (int)Tprojekt.TYP_PROJEKTU.PT_RX_TERMINAL ) ) {
                 UpdateTabControl();
                 InicProjectTree();
                 this.inicZnaki();
@@ -2329,7 +2317,7 @@ namespace DaldaVo {
                 }
                 items[k].SubItems.Add( funkcje );
             }
-            if( _projekt.typProjektu == 0 || _projekt.typProjektu == 2 || _projekt.typProjektu == 3 ) {
+            if( _projekt.typProjektu == (int)Tprojekt.TYP_PROJEKTU.PT_RX910 || _projekt.typProjektu == (int)Tprojekt.TYP_PROJEKTU.PT_RX_TERMINAL || _projekt.typProjektu == (int)Tprojekt.TYP_PROJEKTU.PT_S20_2L ) {
                 listView2.Items.Add( item0 );
                 return;
             }
@@ -2653,9 +2641,7 @@ namespace DaldaVo {
                 if( printFont != null ) printFont.Dispose();
                 printFont = new Font( "Arial", 10 );
                 foreach( Titem o in print.checkedListBox1.CheckedItems ) {
-                    Titem p = new Titem();
-                    p = o;
-                    printList.Add( p );
+                    printList.Add( o );
                 }
                 oddzielneStrony = print.checkBoxOsobneStrony.Checked;
                 naglowekProjektu = print.checkBoxProjekt.Checked;
@@ -2811,7 +2797,7 @@ namespace DaldaVo {
                                     }
                                     ArrayList obieLista = ob.obraz.GetLinieObj( wy );
                                     foreach( Tobj o in obieLista ) {
-                                        if( o.kod == 2 ) {
+                                        if( o.kod == (int)OBJ_KOD.LISTA_KOD ) {
                                             string s1 = o.ToString();
                                             TkompilatorClass.XelementListy.KonwertujTekst( s1, ref prefilters, 16 );
                                         }
@@ -2865,10 +2851,10 @@ namespace DaldaVo {
                                 break;
                             }
                             if( printItem >= 100 ) {
-                                int aa = printItem - 100;
+                                int wy = printItem - 100;
                                 int ile_wierszy = st.punkty.Count;
-                                if( aa < ile_wierszy ) {
-                                    Tpunkt p = (Tpunkt)st.punkty[ aa ];
+                                if( wy < ile_wierszy ) {
+                                    Tpunkt p = (Tpunkt)st.punkty[ wy ];
                                     tekst = p.Nazwa + ", " + p.adres.ToString() + ", " + p.opis;
                                     ev.Graphics.DrawString( tekst, printFont, Brushes.Black, leftMargin, yPos, new StringFormat() );
                                     count++;

@@ -103,12 +103,10 @@ namespace DaldaVo
 		{
 
 			// Tabs become spaces and runs of spaces collapse to one, so "a\t\t b" becomes "a b".
-			string tempLine = line.Replace('\t',' ');
-			line = tempLine;
+			line = line.Replace('\t',' ');
 			while  (line.IndexOf("  ")>=0)
 			{
-				tempLine = line.Replace("  "," ");
-				line = tempLine;
+				line = line.Replace("  "," ");
 			}
 			return  (line);
 		}
@@ -133,8 +131,7 @@ namespace DaldaVo
 			// still yield empty first fields.
 			if (strSepatatory.IndexOf(" ")<0)
 			{
-				string l =line.Trim();
-				line=l;
+				line=line.Trim();
 			}
 
 			parsArray=null;
@@ -177,7 +174,7 @@ namespace DaldaVo
 			{
 				if (oneCondition(s,(uint)p.adres) == true)
 				{
-					p.typ=3;
+					p.typ=(int)TpunktTyp.tPARint;
 					return p;
 				}
 			}
@@ -188,7 +185,7 @@ namespace DaldaVo
 			{
 				if (oneCondition(s,(uint)p.adres) == true)
 				{
-					p.typ=2;
+					p.typ=(int)TpunktTyp.tWYin;
 					return p;
 				}
 			}
@@ -199,7 +196,7 @@ namespace DaldaVo
 			{
 				if (oneCondition(s,(uint)p.adres) == true)
 				{
-					p.typ=1;
+					p.typ=(int)TpunktTyp.tWY;
 					return p;
 				}
 			}
@@ -210,7 +207,7 @@ namespace DaldaVo
 			{
 				if (oneCondition(s,(uint)p.adres) == true)
 				{
-					p.typ=0;
+					p.typ=(int)TpunktTyp.tWE;
 					return p;
 				}
 			}

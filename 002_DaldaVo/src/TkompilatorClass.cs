@@ -88,8 +88,7 @@ namespace DaldaVo
                 // Any failure, including a missing start screen, ends up here; the file may
                 // already be partly written if the failure happens during writing.
                 projekt.raport += e.ToString();
-                string wynik = e.ToString();
-                MessageBox.Show(wynik);
+                MessageBox.Show(e.ToString());
             }
             finally
             {
@@ -148,7 +147,7 @@ namespace DaldaVo
                 projekt.CopyZnaki(ref m_znaki);
                 
                 // Project type 3 uses a 2-line display; every other type uses 4 lines.
-                if (projekt.typProjektu == 3) //TYP_SAM_MB
+                if (projekt.typProjektu == (int)Tprojekt.TYP_PROJEKTU.PT_S20_2L)
                     m_ileLiniiNaEkranie = 2; 
                 else
                     m_ileLiniiNaEkranie = 4; 
@@ -195,9 +194,9 @@ namespace DaldaVo
                 // sterowanie zmiana obrazu ze sterownika
 
                 if (projekt.zmianaObrazuSterEnb == true)
-                    m_aktywnaZmianaObr = (byte)1;
+                    m_aktywnaZmianaObr = 1;
                 else
-                    m_aktywnaZmianaObr = (byte)0;
+                    m_aktywnaZmianaObr = 0;
 
                 m_blokadaZmianyObr = (byte)projekt.aktywnoscZmianObrazuSter;
                 
@@ -353,15 +352,15 @@ namespace DaldaVo
             public int run(TobrazPage obr, Tprojekt projekt, int baza)
             {
                 if (obr.checkBoxStrzalki.Checked == true)
-                    m_Strzalki_przewijania = (byte)1;
+                    m_Strzalki_przewijania = 1;
                 else
-                    m_Strzalki_przewijania = (byte)0;
+                    m_Strzalki_przewijania = 0;
 
-                m_Pierwsza_linia = (byte)0;
+                m_Pierwsza_linia = 0;
 
                 int minLinii = 4;
 
-                if (projekt.typProjektu == 3) //TYP_SAM_MB
+                if (projekt.typProjektu == (int)Tprojekt.TYP_PROJEKTU.PT_S20_2L)
                     minLinii = 2; 
 
                 m_ileLiniiObrazu = (byte)obr.GetLineCnt();
@@ -484,8 +483,7 @@ return 3 + m_tekst.Length + 1 + m_ileObiektow*2;
                 }
 
                 m_tekst = new byte[16];
-                char[] x = new char[16];
-                x = obr.GetLineText(nrLinii,16);
+                char[] x = obr.GetLineText(nrLinii,16);
                 for (int i = 0; i < 16; i++)
                 {
                     // Each char is cut to its low byte, so characters above 255 lose their high
@@ -500,7 +498,7 @@ return 3 + m_tekst.Length + 1 + m_ileObiektow*2;
                     m_ileObiektow = (byte)ol.Count;
                     foreach (Tobj p in ol)
                     {
-                        if (p.kod == 4) // obiekt statyczny
+                        if (p.kod == (int)OBJ_KOD.ZNAK_KOD) // obiekt statyczny
                         {
                             // Static objects (code 4) are not written, so they are left out of the
                             // count and out of the offset table.
@@ -533,14 +531,14 @@ return 3 + m_tekst.Length + 1 + m_ileObiektow*2;
                             Tobj po = (Tobj)ol[i];
                             switch (po.kod)
                             {
-                                case 1://wysw
+                                case (int)OBJ_KOD.WYSW_KOD:
                                     Xwysw owysw = new Xwysw();                                    
                                     Twysw wysw =(Twysw) po;
                                     rozm += owysw.run(wysw, projekt);
                                     m_obiekty[j] = owysw;
                                     j++;
                                     break;
-                                case 2://lista
+                                case (int)OBJ_KOD.LISTA_KOD:
                                     Xlista olista = new Xlista();
                                     
                                     Tlista lista= (Tlista) po;
@@ -548,7 +546,7 @@ return 3 + m_tekst.Length + 1 + m_ileObiektow*2;
                                     m_obiekty[j] = olista;
                                     j++;
                                     break;
-                                case 3://przycisk
+                                case (int)OBJ_KOD.MENU_KOD:
                                     Xmenu omenu = new Xmenu();
                                     
                                     Tmenu menu= (Tmenu) po;
@@ -757,7 +755,7 @@ return 3 + m_tekst.Length + 1 + m_ileObiektow*2;
                 {
                     TlistaElem el=(TlistaElem)olista.elementy[i];
                     // Every item uses the list width, so all items have the same byte length.
-                    elementy[i] = new XelementListy((int)m_szerokosc);
+                    elementy[i] = new XelementListy(m_szerokosc);
                     obj += elementy[i].run(olista, projekt, i);
                 }
 
@@ -811,7 +809,7 @@ return 3 + m_tekst.Length + 1 + m_ileObiektow*2;
                 if (size > szer) size = szer;
                 int[] znaki= new int[size];
 				string tekst = KonwertujTekst(el.oznaczenie,ref znaki,size);
-				char[] x = new char[size];
+				char[] x;
 				int strlen = tekst.Length;
 				if (size > strlen) size = strlen;
                 x = tekst.ToCharArray(0, size);
@@ -1352,9 +1350,7 @@ return 3 + m_tekst.Length + 1 + m_ileObiektow*2;
                             bloki.Add(b);
                             blk++;
 
-                            Xpunkt x = new Xpunkt();
-                            x = xp;
-                            punkty.Add(x);
+                            punkty.Add(xp);
                         }
                     }
                 }
@@ -1401,9 +1397,7 @@ return 3 + m_tekst.Length + 1 + m_ileObiektow*2;
                             xp.blok = (byte)(b.ID|0x40);
                             xp.adr = (ushort) pkt.adres;
                             b.punktyw.Add(xp);
-                            Xpunkt x = new Xpunkt();
-                            x = xp;
-                            punkty.Add(x);
+                            punkty.Add(xp);
 
                             return true;
                         }
@@ -1479,10 +1473,10 @@ return 3 + m_tekst.Length + 1 + m_ileObiektow*2;
                     switch (typ)
                     {
                         case 0:
-                            fun = (byte)2;
+                            fun = 2;
                             break;
                         case 2:
-                            fun = (byte)4;
+                            fun = 4;
                             break;
                         case 1:
                         default:

@@ -196,10 +196,10 @@ namespace DaldaVo
 			string tmp = "";
 			// Builds the 96 line headers, e.g. j = 0 gives "{L01} " and j = 95 gives "{L96} ",
 			// joined by "\n" with no newline after the last line.
-			for (int j = 0; j < 96; j++)
+			for (int j = 0; j < (int)OBR_PARAM.ILE_LINII; j++)
 			{
 				tmp += PoczLinii(j + 1, false);
-				if (j + 1 < 96)
+				if (j + 1 < (int)OBR_PARAM.ILE_LINII)
 				{
 					tmp += "\n";
 				}
@@ -344,7 +344,7 @@ namespace DaldaVo
 			}
 			if (!cofanie)
 			{
-				for (int i = 0; i < 96; i++)
+				for (int i = 0; i < (int)OBR_PARAM.ILE_LINII; i++)
 				{
 					this.updateLineHeader(i, this.obraz.GetLinia(i).widoczna);
 				}
@@ -368,8 +368,7 @@ namespace DaldaVo
 			{
 				ret[i] = ' ';
 			}
-			string[] lines = new string[richTextBox1.Lines.Length];
-			lines = richTextBox1.Lines;
+			string[] lines = richTextBox1.Lines;
 			// Text column c of the box maps to index c - 6 of the result; a line of only the
 			// header gives count 0 and an all-space result.
 			int count = lines[liniaNr].Length - 6;
@@ -413,8 +412,7 @@ namespace DaldaVo
 			{
 				ret[i] = ' ';
 			}
-			string[] lines = new string[richTextBox1.Lines.Length];
-			lines = richTextBox1.Lines;
+			string[] lines = richTextBox1.Lines;
 			int count = lines[liniaNr].Length - 6;
 			if (count > 16)
 			{
@@ -690,7 +688,7 @@ namespace DaldaVo
 		{
 			Bitmap bm = makeBitmap(nr_znaku, Color.LimeGreen);
 			// Goes through the system clipboard, so it overwrites whatever the user copied before.
-			Clipboard.SetDataObject(bm as object);
+			Clipboard.SetDataObject(bm);
 			richTextBox1.Paste();	
 		}
 		
@@ -758,11 +756,10 @@ namespace DaldaVo
 				}
 			}
 			int linlen = 0;
-			string[] lines = new string[richTextBox1.Lines.Length];
-			lines = richTextBox1.Lines;
+			string[] lines = richTextBox1.Lines;
 	  		// The box is assumed to hold exactly 96 lines; fewer would make lines[j] go out of
 	  		// range.
-	  		for (int j = 0; j < 96; j++)
+	  		for (int j = 0; j < (int)OBR_PARAM.ILE_LINII; j++)
 			{
 				// A length over 6 means text beyond the 6-character header.
 				if (lines[j].Length > 6)
@@ -1033,8 +1030,7 @@ namespace DaldaVo
 			}
 			foreach (TlistaElem i in lista.elementy)
 			{
-				TlistaElem o = (TlistaElem)i;
-				f.listBoxLista.Items.Add(o);
+				f.listBoxLista.Items.Add(i);
 			}
 			f.checkBoxInput.Checked = lista.inputEnb;
 			if (f.ShowDialog() == DialogResult.OK)
@@ -1075,8 +1071,8 @@ namespace DaldaVo
 					TobjType d = new TobjType();
 					d.TobjValue = o;
 					DataFormats.Format dravizaFormat = DataFormats.GetFormat("daldaVoobj");
-					DataObject dataObj = new DataObject(dravizaFormat.Name, d as object);
-					Clipboard.SetDataObject(dataObj as object);
+					DataObject dataObj = new DataObject(dravizaFormat.Name, d);
+					Clipboard.SetDataObject(dataObj);
 					return;
 				}
 			}
@@ -1084,8 +1080,8 @@ namespace DaldaVo
 			{
 				return;
 			}
-			DataObject d2 = new DataObject(DataFormats.Text, this.richTextBox1.SelectedText as object);
-			Clipboard.SetDataObject(d2 as object);
+			DataObject d2 = new DataObject(DataFormats.Text, this.richTextBox1.SelectedText);
+			Clipboard.SetDataObject(d2);
 		}
 
 		private void menuObjCut_Click(object sender, System.EventArgs e)
@@ -1109,8 +1105,8 @@ namespace DaldaVo
 					TobjType d = new TobjType();
 					d.TobjValue = o;
 					DataFormats.Format dravizaFormat = DataFormats.GetFormat("daldaVoobj");
-					DataObject dataObj = new DataObject(dravizaFormat.Name, d as object);
-					Clipboard.SetDataObject(dataObj as object);
+					DataObject dataObj = new DataObject(dravizaFormat.Name, d);
+					Clipboard.SetDataObject(dataObj);
 					this.richTextBox1.SelectionStart = this.GetIndexFromXY(o.x, y);
 					this.richTextBox1.SelectionLength = o.rozmiar;
 					this.richTextBox1.SelectionProtected = false;
@@ -1125,8 +1121,8 @@ namespace DaldaVo
 			{
 				return;
 			}
-			DataObject d2 = new DataObject(DataFormats.Text, this.richTextBox1.SelectedText as object);
-			Clipboard.SetDataObject(d2 as object);
+			DataObject d2 = new DataObject(DataFormats.Text, this.richTextBox1.SelectedText);
+			Clipboard.SetDataObject(d2);
 			obraz.KasujZnaki(y,x, selLen);
 			this.richTextBox1.SelectedText = "";
 		}
@@ -1194,8 +1190,7 @@ namespace DaldaVo
 		private int GetIndexFromXY(int x, int y)
 		{
 			int n;
-			string[] lines = new string[richTextBox1.Lines.Length];
-			lines = richTextBox1.Lines;
+			string[] lines = richTextBox1.Lines;
 			int division = 0;
 			for (n = 0; n < y; n++)
 			{
@@ -1211,8 +1206,7 @@ namespace DaldaVo
 		private int GetLineLen(int y)
 		{
 			int ret = -1;
-			string[] lines = new string[richTextBox1.Lines.Length];
-			lines = richTextBox1.Lines;
+			string[] lines = richTextBox1.Lines;
 			if (y < richTextBox1.Lines.Length)
 			{
 				ret = lines[y].Length;
@@ -1235,8 +1229,7 @@ namespace DaldaVo
 			y = - 1;
 			y = this.richTextBox1.GetLineFromCharIndex(this.richTextBox1.SelectionStart);
 			int n;
-			string[] lines = new string[richTextBox1.Lines.Length];
-			lines = richTextBox1.Lines;
+			string[] lines = richTextBox1.Lines;
 			int division = 0;
 			for (n = 0; n < y; n++)
 			{
@@ -1257,8 +1250,7 @@ namespace DaldaVo
 			int z = this.richTextBox1.GetCharIndexFromPosition(point);
 			y = this.richTextBox1.GetLineFromCharIndex(z);
 			int n;
-			string[] lines = new string[richTextBox1.Lines.Length];
-			lines = richTextBox1.Lines;
+			string[] lines = richTextBox1.Lines;
 			int division = 0;
 			for (n = 0; n < y; n++)
 			{
@@ -1275,8 +1267,7 @@ namespace DaldaVo
 		private void MoveSelectionTo(int x, int y)
 		{
 			int n;
-			string[] lines = new string[richTextBox1.Lines.Length];
-			lines = richTextBox1.Lines;
+			string[] lines = richTextBox1.Lines;
 			int division = 0;
 			for (n = 0; n < y; n++)
 			{
@@ -1463,7 +1454,7 @@ namespace DaldaVo
 		{
 			int x, y;
 			this.PozycjaWprowadzania(out x, out y);
-			char ch = (char)e.KeyChar;
+			char ch = e.KeyChar;
 			// Only printable 7-bit ASCII (32..127) may be typed; other characters are stopped.
 			if (ch >= 128 || ch < 32)
 			{
@@ -1603,7 +1594,7 @@ namespace DaldaVo
 			// click the object menu opens.
 			if (selLen < 2 && obraz.IsObj1znak(x,y))
 			{
-				if ((int)e.Button == (int)MouseButtons.Right)
+				if (e.Button == MouseButtons.Right)
 				{
 					int index = this.richTextBox1.SelectionStart;
 					Point point = this.richTextBox1.GetPositionFromCharIndex(index);
@@ -1787,10 +1778,9 @@ namespace DaldaVo
 			if (cofnij.Count > 0)
 			{
 				int ind = cofnij.Count - 1;
-				// Both reader and writer names are swapped here: r writes and w reads.
 				MemoryStream s = new MemoryStream();
-				BinaryWriter r = new BinaryWriter(s);
-				zapisz(r);
+				BinaryWriter w = new BinaryWriter(s);
+				zapisz(w);
 				przywroc.Add(s);
 				while (przywroc.Count > 5)
 				{
@@ -1798,8 +1788,8 @@ namespace DaldaVo
 				}
 				s = (MemoryStream)cofnij[ind];
 				s.Position = 0;
-				BinaryReader w = new BinaryReader(s);
-				czytaj(w, true);
+				BinaryReader r = new BinaryReader(s);
+				czytaj(r, true);
 				cofnij.RemoveAt(ind);
 				PoZmianieStream = null;
 				blokujZmiany = true;
@@ -1816,8 +1806,8 @@ namespace DaldaVo
 			{
 				int ind = przywroc.Count - 1;
 				MemoryStream s = new MemoryStream();
-				BinaryWriter r = new BinaryWriter(s);
-				zapisz(r);
+				BinaryWriter w = new BinaryWriter(s);
+				zapisz(w);
 				cofnij.Add(s);
 				while (cofnij.Count > 5)
 				{
@@ -1825,8 +1815,8 @@ namespace DaldaVo
 				}
 				s = (MemoryStream)przywroc[ind];
 				s.Position = 0;
-				BinaryReader w = new BinaryReader(s);
-				czytaj(w, true);
+				BinaryReader r = new BinaryReader(s);
+				czytaj(r, true);
 				przywroc.RemoveAt(ind);
 				PoZmianieStream = null;
 				blokujZmiany = true;
@@ -1858,8 +1848,8 @@ namespace DaldaVo
 		public void ZapiszStanCofnij()
 		{
 			MemoryStream s = new MemoryStream();
-			BinaryWriter r = new BinaryWriter(s);
-			zapisz(r);
+			BinaryWriter w = new BinaryWriter(s);
+			zapisz(w);
 			cofnij.Add(s);
 			while (cofnij.Count > 5)
 			{
